@@ -1,0 +1,20 @@
+using seDataTransfer.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Entities;
+
+namespace seDataTransfer.Obj.Connectivity.Business
+{
+    /// <summary>
+    /// Yields one fixed row; sedfAttributesItem requires exactly one named row here to find or
+    /// create the group.
+    /// </summary>
+    [sedfMigrationItem("Hercules", sedfSystemType.Business, nameof(sedfAttributeGroupsItem))]
+    public class sedfAttributeGroupsItem : sedfAttributeGroupsItemBase
+    {
+        protected override string GetStatement()
+        {
+            return @"Select 
+						1 HEATTRIBUTEGROUPSITEMID,
+						'Ομάδα Στατικών Χαρακτηριστικών Business' HENAME";
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using Poseidon.Libs.Base;
+using Poseidon.Libs.Base.DataObjects;
+
+using Hercules.Libs.Base.DataObjects;
+
+
+using seDataTransfer.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Entities;
+
+namespace seDataTransfer.Obj.Connectivity.Business
+{
+    /// <summary>
+    /// Supplies the values that sedfInventoryAttributes reads back through HEINVENTORYATTRIBUTESID.
+    /// </summary>
+    [sedfMigrationItem("Hercules", sedfSystemType.Business, nameof(sedfInvAttributeLists))]
+    public class sedfInvAttributeLists : sedfInvAttributeListsBase
+    {
+        protected override string GetStatement()
+        {
+            // The name falls back to Dscr_Uk, then Cd, then the id as text, so it is never null.
+            return @"Select 
+						IDChGp HEINVENTORYATTRIBUTESID,
+						IDChVl HEINVATTRIBUTELISTSID,
+						Cd HECODE, 
+						isnull(Dscr, isnull(Dscr_Uk, isnull(Cd, convert(varchar, IDChVl)))) HENAME,
+						1 HEACTIVE
+						from AIC_ChVl
+						order by IDChGp, Ord, IDChVl";
+        }
+    }
+}

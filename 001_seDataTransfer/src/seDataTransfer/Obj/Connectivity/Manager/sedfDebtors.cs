@@ -1,0 +1,46 @@
+using seDataTransfer.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Entities;
+
+namespace seDataTransfer.Obj.Connectivity.Manager
+{
+    /// <summary>
+    /// Registers this query as the debtor migration for the Manager system.
+    /// </summary>
+    [sedfMigrationItem("Hercules", sedfSystemType.Manager, "sedfDebtors")]
+    public class sedfDebtors : sedfDebtorsBase
+    {
+        protected override string GetStatement()
+        {
+            // Same mapping as suppliers except LOGSKIND '03' and POLHTHS is aliased
+            // HESALESMENCODE, with no discount column. NOCASE makes both the join and the kind
+            // filter ignore letter case; an unmatched DOY leaves HEDOYCODE null.
+            return @"SELECT
+                         L.ACCKEY AS HECODE,
+                         L.PERIGRAFH AS HENAME,
+                         L.NAFM AS HEAFM,
+                         L.THLEF1 AS HEPHONE1,
+                         L.THLEF2 AS HEPHONE2,
+                         L.FAX AS HEFAX,
+                         L.EMAIL AS HEEMAIL,
+                         L.ADDRESS1 AS HEADDRESS,
+                         L.POLIS1 AS HECITY,
+                         L.POLIS1 AS HEAREANAME,
+                         L.TK1 AS HEPOSTALCODE,
+                         TAB98.ID AS HEDOYCODE,
+                         L.EPAGELMA AS HEJOBCODE,
+                         L.POLHTHS AS HESALESMENCODE,
+                         L.PLHROMH AS HEPAYCODE,
+                         L.YPOLOIPO AS HEYPOLOIPO,
+                         L.LIANIKH AS HETRACID,
+                         L.VATSTATUS AS HEVTSTID,
+                         L.KEPYOSTATUS AS HEKEPYOSTATUS,
+                         L.SYSXETISH AS HECNTCCODE,
+                         L.TRAPEZA AS HEBANK1,
+                         L.ARTRAPLOGAR AS HEACCOUNTNUMBER,
+                         L.COMMENT AS HECOMMENTS
+                         FROM LOGS L
+                         LEFT JOIN TAB98 ON L.DOY COLLATE NOCASE  = TAB98.F1 COLLATE NOCASE
+                         WHERE LOGSKIND  COLLATE NOCASE = '03'";
+        }
+    }
+}

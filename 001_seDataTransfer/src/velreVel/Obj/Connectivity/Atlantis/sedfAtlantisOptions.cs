@@ -1,0 +1,35 @@
+using velreVel.Obj.Connectivity.Base;
+using velreVel.Obj.Connectivity.Helpers;
+
+namespace velreVel.Obj.Connectivity.Atlantis
+{
+    /// <summary>
+    /// SQL Server connection settings for the source database, built from SystemSetup.
+    /// </summary>
+    public class sedfAtlantisOptions : sedfSQLOptions
+    {
+        public sedfAtlantisOptions()
+        {
+            SystemSetup = new sedfSystemSetup();
+        }
+
+        public override string ConnectionString
+        {
+            get
+            {
+                // Windows authentication puts Integrated Security in the string and leaves out the
+                // user and password. Any other auth type embeds UserID and Password as given.
+                if (SystemSetup.Auth == sedfSQLAuthType.Windows)
+                {
+                    return $"Data Source={SystemSetup.DataSource};Database={SystemSetup.DataBase};Integrated Security=True";
+                }
+                else
+                {
+                    return $"Data Source={SystemSetup.DataSource};Database={SystemSetup.DataBase};User ID={SystemSetup.UserID};Password={SystemSetup.Password};";
+                }
+            }
+        }
+
+    }
+
+}
