@@ -121,7 +121,7 @@ namespace seDataTransfer.Obj.Connectivity
                                 entry.Properties.RowCount = FillImportTable(entry.Properties.TableName, entry.GetResultSet(), entry.Properties.NormalizeColumns);
 
                                 logger.Merge(entry.AutoMapEntity());
-                                if (entry.Properties.ResolveDifferences == enResolveRecordChangedMode.Automatically)
+                                if (entry.Properties.ResolveDifferences == sedfResolveDifferences.Automatically)
                                     logger.Merge(entry.AutoResolveChanges());
                                 res.Entities.Add((T)entry.Properties);
                             }
@@ -309,7 +309,7 @@ namespace seDataTransfer.Obj.Connectivity
 
                     entity.Properties.RowCount = FillImportTable(entity.Properties.TableName, entity.GetResultSet(), entity.Properties.NormalizeColumns);
                     logger.Merge(entity.AutoMapEntity());
-                    if (entity.Properties.ResolveDifferences == enResolveRecordChangedMode.Automatically)
+                    if (entity.Properties.ResolveDifferences == sedfResolveDifferences.Automatically)
                         logger.Merge(entity.AutoResolveChanges());
 
                     res.Entities.Add((T)entity.Properties);

@@ -14,7 +14,6 @@ using Poseidon.Libs.Client;
 using Poseidon.Libs.Config;
 using Poseidon.Libs.Db;
 
-using seDataTransfer.Obj.Connectivity.LegacyData;
 using seDataTransfer.Obj.Connectivity.Base;
 using seDataTransfer.Obj.Connectivity.Entities;
 

@@ -117,8 +117,8 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
             base.SetColumnCaptions();
             // Adds captions for two columns on top of those set by the base class, so the base
             // call must come first.
-            this.Properties.Captions.Add("HEVATCATEGORYID", Base.MigrationSE.seCaptions.sVATCategoryId);
-            this.Properties.Captions.Add("HEKEPYOEXCEPTION", Base.MigrationSE.seCaptions.sKepyoException);
+            this.Properties.Captions.Add("HEVATCATEGORYID", seCaptions.sVATCategoryId);
+            this.Properties.Captions.Add("HEKEPYOEXCEPTION", seCaptions.sKepyoException);
         }
 
     } ;
@@ -131,7 +131,7 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
         {
             base.Init();
             this.Properties.Name = "ItemChargesGroups";
-            this.Properties.Description = Base.MigrationSE.seResources.sItemChargesGroups;
+            this.Properties.Description = seResources.sItemChargesGroups;
             this.Properties.InitProvider("Hercules;heAddDocChargesGroups;ItemAddDocChargesGroups");
             this.Properties.StorePylonID = true;
             // Execution order among the migration items; changing it changes what has already been
@@ -176,8 +176,8 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
             // Replaces the caption dictionary completely rather than adding to it, so only code
             // and name have captions.
             Dictionary<String, String> dlg = new Dictionary<String, String>();
-            dlg.Add("HECODE", Base.MigrationSE.seCaptions.sCode);
-            dlg.Add("HENAME", Base.MigrationSE.seCaptions.sName);
+            dlg.Add("HECODE", seCaptions.sCode);
+            dlg.Add("HENAME", seCaptions.sName);
             this.Properties.Captions = dlg;
         }
     } ;
@@ -217,21 +217,21 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
         {
             // Adds to the captions already present; adding a key that is already in the dictionary
             // throws an ArgumentException.
-            this.Properties.Captions.Add("HELOTID", Base.MigrationSE.seCaptions.sID);
-            this.Properties.Captions.Add("HECODE", Base.MigrationSE.seCaptions.sCode);
-            this.Properties.Captions.Add("HEITEMID", Base.MigrationSE.seCaptions.sItemID);
-            this.Properties.Captions.Add("HEITEMCODE", Base.MigrationSE.seCaptions.sItemCode);
-            this.Properties.Captions.Add("HEITEMNAME", Base.MigrationSE.seCaptions.sItemName);
-            this.Properties.Captions.Add("HERECEIVEDATE", Base.MigrationSE.seCaptions.sInputDate);
-            this.Properties.Captions.Add("HEEXPIRATIONDATE", Base.MigrationSE.seCaptions.sExpirationdate);
-            this.Properties.Captions.Add("BOUNDQTY1", Base.MigrationSE.seCaptions.sBoundQuantity1);
-            this.Properties.Captions.Add("BOUNDQTY2", Base.MigrationSE.seCaptions.sBoundQuantity2);
-            this.Properties.Captions.Add("HECOMMENT", Base.MigrationSE.seCaptions.sComment);
-            this.Properties.Captions.Add("ACCSALMASK", Base.MigrationSE.seCaptions.sSalesaccprefix);
-            this.Properties.Captions.Add("ACCPURMASK", Base.MigrationSE.seCaptions.sPurchAccprefix);
-            this.Properties.Captions.Add("PURCHABLE", Base.MigrationSE.seCaptions.sPurchable);
-            this.Properties.Captions.Add("CONSUMABLE", Base.MigrationSE.seCaptions.sConsumable);
-            this.Properties.Captions.Add("HEBLOCKSALES", Base.MigrationSE.seCaptions.sBlockSales);
+            this.Properties.Captions.Add("HELOTID", seCaptions.sID);
+            this.Properties.Captions.Add("HECODE", seCaptions.sCode);
+            this.Properties.Captions.Add("HEITEMID", seCaptions.sItemID);
+            this.Properties.Captions.Add("HEITEMCODE", seCaptions.sItemCode);
+            this.Properties.Captions.Add("HEITEMNAME", seCaptions.sItemName);
+            this.Properties.Captions.Add("HERECEIVEDATE", seCaptions.sInputDate);
+            this.Properties.Captions.Add("HEEXPIRATIONDATE", seCaptions.sExpirationdate);
+            this.Properties.Captions.Add("BOUNDQTY1", seCaptions.sBoundQuantity1);
+            this.Properties.Captions.Add("BOUNDQTY2", seCaptions.sBoundQuantity2);
+            this.Properties.Captions.Add("HECOMMENT", seCaptions.sComment);
+            this.Properties.Captions.Add("ACCSALMASK", seCaptions.sSalesaccprefix);
+            this.Properties.Captions.Add("ACCPURMASK", seCaptions.sPurchAccprefix);
+            this.Properties.Captions.Add("PURCHABLE", seCaptions.sPurchable);
+            this.Properties.Captions.Add("CONSUMABLE", seCaptions.sConsumable);
+            this.Properties.Captions.Add("HEBLOCKSALES", seCaptions.sBlockSales);
         }
     } ;
 
@@ -246,7 +246,7 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
             base.Init();
             // Critical: any row returned by this check is reported as an error at that level.
             this.Properties.ErrorKind = poActionLoggerItemKind.Critical;
-            this.Properties.EntityErrorMessage = Base.MigrationSE.seResources.sChkMtrmode3;
+            this.Properties.EntityErrorMessage = seResources.sChkMtrmode3;
             this.Properties.Description= "Items";
             this.Properties.ExecOrder = 1;
             this.Properties.Name = "Items";
@@ -275,8 +275,8 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
             // The dictionary built here replaces the one the base call set up, so the base
             // captions are discarded.
             Dictionary<string, string> dlg = new Dictionary<string, string>();
-            dlg.Add("hecode", Base.MigrationSE.seCaptions.sCode);
-            dlg.Add("hename", Base.MigrationSE.seCaptions.sName);
+            dlg.Add("hecode", seCaptions.sCode);
+            dlg.Add("hename", seCaptions.sName);
             Properties.Captions = dlg;
         }
     } ;
@@ -291,7 +291,7 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
         {
             base.Init();
             this.Properties.ErrorKind = poActionLoggerItemKind.Critical;
-            this.Properties.EntityErrorMessage = Base.MigrationSE.seResources.sChkMtrmode5;
+            this.Properties.EntityErrorMessage = seResources.sChkMtrmode5;
             this.Properties.Description= "Items";
             this.Properties.ExecOrder = 2;
             this.Properties.Name = "Items";
@@ -317,8 +317,8 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
         {
             base.SetColumnCaptions();
             Dictionary<string, string> dlg = new Dictionary<string, string>();
-            dlg.Add("hecode", Base.MigrationSE.seCaptions.sCode);
-            dlg.Add("hename", Base.MigrationSE.seCaptions.sName);
+            dlg.Add("hecode", seCaptions.sCode);
+            dlg.Add("hename", seCaptions.sName);
             Properties.Captions = dlg;
         }
     } ;
@@ -331,7 +331,7 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
         {
             base.Init();
             this.Properties.ErrorKind = poActionLoggerItemKind.Critical;
-            this.Properties.EntityErrorMessage = Base.MigrationSE.seResources.sChkMtrmode6;
+            this.Properties.EntityErrorMessage = seResources.sChkMtrmode6;
             this.Properties.Description= "Items";
             this.Properties.ExecOrder = 3;
             this.Properties.Name = "Items";
@@ -356,8 +356,8 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
         {
             base.SetColumnCaptions();
             Dictionary<string, string> dlg = new Dictionary<string, string>();
-            dlg.Add("hecode", Base.MigrationSE.seCaptions.sCode);
-            dlg.Add("hename", Base.MigrationSE.seCaptions.sName);
+            dlg.Add("hecode", seCaptions.sCode);
+            dlg.Add("hename", seCaptions.sName);
             Properties.Captions = dlg;
         }
     } ;
@@ -370,7 +370,7 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
         {
             base.Init();
             this.Properties.ErrorKind = poActionLoggerItemKind.Critical;
-            this.Properties.EntityErrorMessage = Base.MigrationSE.seResources.sChkMtrmode7;
+            this.Properties.EntityErrorMessage = seResources.sChkMtrmode7;
             this.Properties.Description= "Items";
             this.Properties.ExecOrder = 4;
             this.Properties.Name = "Items";
@@ -395,8 +395,8 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
         {
             base.SetColumnCaptions();
             Dictionary<string, string> dlg = new Dictionary<string, string>();
-            dlg.Add("hecode", Base.MigrationSE.seCaptions.sCode);
-            dlg.Add("hename", Base.MigrationSE.seCaptions.sName);
+            dlg.Add("hecode", seCaptions.sCode);
+            dlg.Add("hename", seCaptions.sName);
             Properties.Captions = dlg;
         }
     } ;
@@ -410,7 +410,7 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
         {
             base.Init();
             this.Properties.ErrorKind = poActionLoggerItemKind.Critical;
-            this.Properties.EntityErrorMessage = Base.MigrationSE.seResources.sChkMM;
+            this.Properties.EntityErrorMessage = seResources.sChkMM;
             this.Properties.Description = "Items";
             this.Properties.ExecOrder = 5;
             this.Properties.Name = "Items";
@@ -436,8 +436,8 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
         {
             base.SetColumnCaptions();
             Dictionary<string, string> dlg = new Dictionary<string, string>();
-            dlg.Add("hecode", Base.MigrationSE.seCaptions.sCode);
-            dlg.Add("hename", Base.MigrationSE.seCaptions.sName);
+            dlg.Add("hecode", seCaptions.sCode);
+            dlg.Add("hename", seCaptions.sName);
             Properties.Captions = dlg;
         }
     } ;
@@ -451,7 +451,7 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
         {
             base.Init();
             this.Properties.ErrorKind = poActionLoggerItemKind.Critical;
-            this.Properties.EntityErrorMessage = Base.MigrationSE.seResources.sChkWarehouses;
+            this.Properties.EntityErrorMessage = seResources.sChkWarehouses;
             this.Properties.Description = "Warehouses";
             this.Properties.ExecOrder = 6;
             this.Properties.Name = "Warehouses";
@@ -493,8 +493,8 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
         {
             base.SetColumnCaptions();
             Dictionary<string, string> dlg = new Dictionary<string, string>();
-            dlg.Add("HEFISCALYEAR", Base.MigrationSE.seCaptions.sFiscalYearId);
-            dlg.Add("HEDOMAIN", Base.MigrationSE.seCaptions.sDomain);
+            dlg.Add("HEFISCALYEAR", seCaptions.sFiscalYearId);
+            dlg.Add("HEDOMAIN", seCaptions.sDomain);
             Properties.Captions = dlg;
         }
     } ;
@@ -554,12 +554,12 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
         protected override void SetColumnCaptions()
         {
             base.SetColumnCaptions();
-            Properties.Captions.Add("RNK", Base.MigrationSE.seCaptions.sRank);
-            Properties.Captions.Add("BEGINDATE", Base.MigrationSE.seCaptions.sBeginDate);
-            Properties.Captions.Add("ENDDATE", Base.MigrationSE.seCaptions.sEndDate);
-            Properties.Captions.Add("HESUPPLIERBRANCHNAME", Base.MigrationSE.seCaptions.sSplrBranch);
-            Properties.Captions.Add("HECOMPANYBRANCHID", Base.MigrationSE.seCaptions.sCompBranchID);
-            Properties.Captions.Add("HECOMPANYBRANCHNAME", Base.MigrationSE.seCaptions.sCompBranchName);
+            Properties.Captions.Add("RNK", seCaptions.sRank);
+            Properties.Captions.Add("BEGINDATE", seCaptions.sBeginDate);
+            Properties.Captions.Add("ENDDATE", seCaptions.sEndDate);
+            Properties.Captions.Add("HESUPPLIERBRANCHNAME", seCaptions.sSplrBranch);
+            Properties.Captions.Add("HECOMPANYBRANCHID", seCaptions.sCompBranchID);
+            Properties.Captions.Add("HECOMPANYBRANCHNAME", seCaptions.sCompBranchName);
         }
 
     }
@@ -619,13 +619,13 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
         protected override void SetColumnCaptions()
         {
             base.SetColumnCaptions();
-            Properties.Captions.Add("RNK", Base.MigrationSE.seCaptions.sRank);
-            Properties.Captions.Add("BEGINDATE", Base.MigrationSE.seCaptions.sBeginDate);
-            Properties.Captions.Add("ENDDATE", Base.MigrationSE.seCaptions.sEndDate);
-            Properties.Captions.Add("HECUSTOMERNAME", Base.MigrationSE.seCaptions.sCustomerName);
-            Properties.Captions.Add("HECUSTOMERBRANCHNAME", Base.MigrationSE.seCaptions.sCstmBranch);
-            Properties.Captions.Add("HECOMPANYBRANCHID", Base.MigrationSE.seCaptions.sCompBranchID);
-            Properties.Captions.Add("HECOMPANYBRANCHNAME", Base.MigrationSE.seCaptions.sCompBranchName);
+            Properties.Captions.Add("RNK", seCaptions.sRank);
+            Properties.Captions.Add("BEGINDATE", seCaptions.sBeginDate);
+            Properties.Captions.Add("ENDDATE", seCaptions.sEndDate);
+            Properties.Captions.Add("HECUSTOMERNAME", seCaptions.sCustomerName);
+            Properties.Captions.Add("HECUSTOMERBRANCHNAME", seCaptions.sCstmBranch);
+            Properties.Captions.Add("HECOMPANYBRANCHID", seCaptions.sCompBranchID);
+            Properties.Captions.Add("HECOMPANYBRANCHNAME", seCaptions.sCompBranchName);
         }
     }
 }

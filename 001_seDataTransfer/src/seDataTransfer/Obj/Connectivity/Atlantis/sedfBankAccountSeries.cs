@@ -4,8 +4,6 @@ using System.Linq;
 
 using Poseidon.Base.Framework;
 using Poseidon.Base.Framework.BaseObjects;
-using Poseidon.Obj.Connectivity.Base;
-using Poseidon.Obj.Connectivity.Entities;
 
 using Hercules.Base.Localization;
 using seDataTransfer.Obj.Connectivity.Entities;
@@ -34,7 +32,7 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
             // description would map to the same item.
             Properties.EntityMapping = new Tuple<string, string>("HEDESCR", "HENAME");
             Properties.StorePylonID = true;
-            Properties.ResolveDifferences = ConnectitivyResolveDifferences.Manual;
+            Properties.ResolveDifferences = sedfResolveDifferences.Manual;
             Properties.MapMode = MappingMode.Force;
         }
 

@@ -43,7 +43,7 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
             // Runs at order 103, so it sits between the other items by ExecOrder; the branches
             // item below uses 105.
             Properties.Name = "CustomerBankAccount";
-            Properties.Description = Connectivity.Atlantis.seResources.sCustomerBankAccount;
+            Properties.Description = seResources.sCustomerBankAccount;
             Properties.AutoSize = true;
             Properties.ExecOrder = 103;
         }
@@ -54,7 +54,7 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
             // "CSTMID". A duplicate key makes Dictionary.Add throw, so each alias may appear only
             // once.
             Dictionary<string, string> caps = new Dictionary<string, string>();
-            caps.Add("BENEFICIARY", Connectivity.Atlantis.seCaptions.sBeneficiary);
+            caps.Add("BENEFICIARY", seCaptions.sBeneficiary);
             caps.Add("BANKID", seCaptions.sBankid);
             // CSTMID holds the customer id (cstmba.perid) but takes the supplier-id caption.
             caps.Add("CSTMID", seCaptions.sSupplierid);

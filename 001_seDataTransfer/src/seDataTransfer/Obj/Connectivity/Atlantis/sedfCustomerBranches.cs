@@ -172,7 +172,7 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
         {
             base.Init();
             Properties.Name = "CustomerBranches";
-            Properties.Description = Connectivity.Atlantis.seResources.sCustomerBranches;
+            Properties.Description = seResources.sCustomerBranches;
             // Unlike the bank account item, this one sets AutoSize off. It runs at order 105,
             // after the bank accounts at 103.
             Properties.AutoSize = false;

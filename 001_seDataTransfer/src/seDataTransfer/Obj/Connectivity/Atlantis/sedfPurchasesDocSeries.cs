@@ -4,8 +4,6 @@ using Hercules.Base.Localization;
 
 using Poseidon.Base.Framework;
 using Poseidon.Base.Framework.BaseObjects;
-using Poseidon.Obj.Connectivity.Base;
-using Poseidon.Obj.Connectivity.Entities;
 using seDataTransfer.Obj.Connectivity.Base;
 using seDataTransfer.Obj.Connectivity.Entities;
 

@@ -4,8 +4,6 @@ using System.Linq;
 
 using Poseidon.Base.Framework;
 using Poseidon.Base.Framework.BaseObjects;
-using Poseidon.Obj.Connectivity.Base;
-using Poseidon.Obj.Connectivity.Entities;
 
 using Hercules.Base.Localization;
 using seDataTransfer.Obj.Connectivity.Entities;
@@ -35,7 +33,7 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
             // Rows are matched to existing items by the code column on both sides, so two series
             // with the same code would map to the same target.
             Properties.EntityMapping = new Tuple<string, string>("HECODE", "HECODE");
-            Properties.ResolveDifferences = ConnectitivyResolveDifferences.Manual;
+            Properties.ResolveDifferences = sedfResolveDifferences.Manual;
             Properties.MapMode = MappingMode.Force;
         }
 

@@ -13,6 +13,15 @@ namespace seDataTransfer.Obj.Connectivity.Base
 	public class sedfMigrationItemAttribute : poRegisterSchemaItemAttribute
 	{
         /// <summary>
+        /// Registers the item as "&lt;System&gt;.&lt;name&gt;" and stores the system type as the named argument SystemType.
+        /// </summary>
+        public sedfMigrationItemAttribute(string domain, seDataTransfer.Obj.Connectivity.Base.sedfSystemType systemType, string name)
+            : base(domain, systemType + "." + name)
+        {
+            this.NamedArgs["SystemType"] = systemType;
+        }
+
+        /// <summary>
         /// Adds nothing beyond the base registration.
         /// </summary>
         protected override void Init(poSchemaItem item, System.Type t)

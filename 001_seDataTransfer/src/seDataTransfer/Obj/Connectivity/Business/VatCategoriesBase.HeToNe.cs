@@ -7,8 +7,6 @@ using Hercules.Obj.INF.DataObjects;
 using Hercules.Obj.STH.DataObjects;
 using seDataTransfer.Obj.Connectivity.Base;
 using seDataTransfer.Obj.Connectivity.Entities;
-using seDataTransfer.Obj.Connectivity.Resources;
-using seDataTransfer.Obj.Connectivity.Entities.Resources;
 
 namespace seDataTransfer.Obj.Connectivity.Business
 {

@@ -68,7 +68,7 @@ namespace seDataTransfer.Obj.Connectivity.Business
             {
                 // Values are inserted with no escaping, so a ';' inside a value breaks the string.
                 // Integrated auth ignores UserID and Password.
-                if (this.SystemSetup.Auth == sedfAuthTypes.Integrated)
+                if (this.SystemSetup.Auth == AuthenticationType.windows)
                     return string.Format("Data Source={0};Database={1};Integrated Security=True", this.SystemSetup.DataSource, this.SystemSetup.DataBase);
                 else
                     return string.Format("Data Source={0};Database={1};User ID={2};Password={3};", this.SystemSetup.DataSource, this.SystemSetup.DataBase, this.SystemSetup.UserID, this.SystemSetup.Password);

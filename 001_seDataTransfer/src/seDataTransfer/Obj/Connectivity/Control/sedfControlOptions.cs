@@ -20,7 +20,7 @@ namespace seDataTransfer.Obj.Connectivity.Control
             {
                 // Windows authentication uses the current process identity, so no user or password
                 // is put in the string.
-                if (this.SystemSetup.Auth == sedfDbAuthentication.Windows)
+                if (this.SystemSetup.Auth == AuthenticationType.windows)
                 {
                     return string.Format("Data Source={0};Database={1};Integrated Security=True", this.SystemSetup.DataSource, this.SystemSetup.DataBase);
                 }

@@ -2,7 +2,6 @@ using System.Data.SqlClient;
 
 using Poseidon.Libs.Base;
 using Hercules.Libs.Base;
-using seDataTransfer.Obj.Connectivity.Main;
 
 using System.Threading;
 using seDataTransfer.Obj.Connectivity.Base;
@@ -13,7 +12,7 @@ namespace seDataTransfer.Obj.Connectivity.Control
     /// Registers this entity as a Hercules control migration item keyed by its class name, so
     /// renaming the class changes the key.
     /// </summary>
-    [sedfMigrationItem("Hercules", sedfSystemType.Control, typeof(sedfInventoryAttributes3).Name)]
+    [sedfMigrationItem("Hercules", sedfSystemType.Control, nameof(sedfInventoryAttributes3))]
     public class sedfInventoryAttributes3 : sedfEntityBase<sedfMasterProperties>
     {
         #region sseLbMObj Thread Methods

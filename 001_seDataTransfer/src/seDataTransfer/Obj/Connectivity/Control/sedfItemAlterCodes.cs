@@ -2,7 +2,6 @@ using System.Data.SqlClient;
 
 using Poseidon.Libs.Base;
 using Hercules.Libs.Base;
-using seDataTransfer.Obj.Connectivity.Main;
 
 using System.Threading;
 using seDataTransfer.Obj.Connectivity.Base;
@@ -13,7 +12,7 @@ namespace seDataTransfer.Obj.Connectivity.Control
     /// Derives from sedfItemAlterCodesBase rather than sedfEntityBase, so Init and the shared
     /// captions come from that base.
     /// </summary>
-    [sedfMigrationItem("Hercules", sedfSystemType.Control, typeof(sedfItemAlterCodes).Name)]
+    [sedfMigrationItem("Hercules", sedfSystemType.Control, nameof(sedfItemAlterCodes))]
     public class sedfItemAlterCodes : seDataTransfer.Obj.Connectivity.Entities.sedfItemAlterCodesBase
     {
         #region sseLbMObj Thread Methods

@@ -2,7 +2,6 @@ using System.Data.SqlClient;
 
 using Poseidon.Libs.Base;
 using Hercules.Libs.Base;
-using seDataTransfer.Obj.Connectivity.Main;
 
 using System.Threading;
 using seDataTransfer.Obj.Connectivity.Base;
@@ -12,7 +11,7 @@ namespace seDataTransfer.Obj.Connectivity.Control
     /// <summary>
     /// Registers this entity as a Hercules control migration item keyed by its class name.
     /// </summary>
-    [sedfMigrationItem("Hercules", sedfSystemType.Control, typeof(sedfItemInvAttributes).Name)]
+    [sedfMigrationItem("Hercules", sedfSystemType.Control, nameof(sedfItemInvAttributes))]
     public class sedfItemInvAttributes : sedfEntityBase<sedfMasterProperties>
     {
         #region sseLbMObj Thread Methods

@@ -2,7 +2,6 @@ using System.Data.SqlClient;
 
 using Poseidon.Libs.Base;
 using Hercules.Libs.Base;
-using seDataTransfer.Obj.Connectivity.Main;
 
 using System.Threading;
 using seDataTransfer.Obj.Connectivity.Base;
@@ -10,7 +9,7 @@ using seDataTransfer.Obj.Connectivity.Base;
 
 namespace seDataTransfer.Obj.Connectivity.Control
 {
-    [sedfMigrationItem("Hercules", sedfSystemType.Control, typeof(sedfItemPriceLists).Name)]
+    [sedfMigrationItem("Hercules", sedfSystemType.Control, nameof(sedfItemPriceLists))]
     public class sedfItemPriceLists : sedfEntityBase<sedfMasterProperties>
     {
         #region sseLbMObj Thread Methods

@@ -6,7 +6,6 @@ using Hercules.Obj.INF.DataObjects.MasterData._BusinessRule;
 using Hercules.Obj.STH.DataObjects;
 using seDataTransfer.Obj.Connectivity.Atlantis;
 using seDataTransfer.Obj.Connectivity.Base;
-using seDataTransfer.Obj.Connectivity.Control.Entities_Control_._BusinessRule;
 
 namespace seDataTransfer.Obj.Connectivity.Control
 {

@@ -26,7 +26,7 @@ FROM EliteUser.MEU [MEU]";
             base.Init();
             // Units are matched by name. Differences are resolved at object level.
             Properties.EntityMapping = new System.Tuple<string, string>("HENAME", "HENAME");
-            Properties.ResolveDifferences = Base.ResolveDifference.Object;
+            Properties.ResolveDifferences = Base.sedfResolveDifferences.Object;
         }
         protected override void SetColumnCaptions()
         {

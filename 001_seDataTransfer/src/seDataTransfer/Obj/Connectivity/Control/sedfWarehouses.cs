@@ -1,9 +1,5 @@
 using System;
 using seDataTransfer.Obj.Connectivity.Entities;
-using seDataTransfer.Obj.Connectivity.Entities.Base;
-using seDataTransfer.Obj.Connectivity.VirtualDataObjects;
-using seDataTransfer.Obj.Connectivity.Entities.VirtualDataObjects;
-using seDataTransfer.Obj.Connectivity.Entities.Plugins;
 using Poseidon.Libs.Base;
 using Poseidon.Libs.Base.Resources;
 using Poseidon.Libs.Base.DataObjects;
@@ -11,8 +7,6 @@ using Poseidon.Libs.Config;
 using Poseidon.Libs.Config.Database;
 using Poseidon.Libs.Db;
 using Poseidon.Libs.Base.ModuleDev;
-using seDataTransfer.Lib.Server.PoDataObjects;
-using seDataTransfer.Lib.Server.Services;
 using seDataTransfer.Obj.Connectivity.Base;
 
 namespace seDataTransfer.Obj.Connectivity.Control

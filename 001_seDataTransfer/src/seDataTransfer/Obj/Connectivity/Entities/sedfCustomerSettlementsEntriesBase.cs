@@ -3,7 +3,6 @@ using Routine = Poseidon.Libs.Base.Routine;
 using dbManager = Poseidon.Libs.Client.dbManager;
 using sedfEntityBase = seDataTransfer.Obj.Connectivity.Base.sedfEntityBase<seDataTransfer.Obj.Connectivity.Base.sedfMasterProperties>;
 using iErrors = Hercules.Libs.Base.iErrors;
-using seDataTransferCaptions = seDataTransfer.Obj.Connectivity.Base.seDataTransferCaptions;
 using sedfMasterProperties = seDataTransfer.Obj.Connectivity.Base.sedfMasterProperties;
 using sErrors = Hercules.Libs.Base.sErrors;
 

@@ -50,15 +50,15 @@ namespace seDataTransfer.Obj.Connectivity.Entities
             base.SetColumnCaptions();
             base.SetColumnCaptions();
             Dictionary<string, string> _captions = new Dictionary<string, string>();
-            _captions.Add("HETEXTID", seResources.seCaptions.sID);
-            _captions.Add("HESUPPLIERID", seResources.seCaptions.sSupplierid);
-            _captions.Add("HEITEMSID", seResources.seCaptions.sItemID);
-            _captions.Add("HECUSTOMERID", seResources.seCaptions.sCustomerid);
-            _captions.Add("HEASSETID", seResources.seCaptions.sAssetID);
-            _captions.Add("HEPARTITIONID", seResources.seCaptions.sPartitionID);
-            _captions.Add("HESNID", seResources.seCaptions.sSnID);
-            _captions.Add("HEBRANCHESID", seResources.seCaptions.sBranchID);
-            _captions.Add("HECOMMENT", seResources.seCaptions.sComment);
+            _captions.Add("HETEXTID", seCaptions.sID);
+            _captions.Add("HESUPPLIERID", seCaptions.sSupplierid);
+            _captions.Add("HEITEMSID", seCaptions.sItemID);
+            _captions.Add("HECUSTOMERID", seCaptions.sCustomerid);
+            _captions.Add("HEASSETID", seCaptions.sAssetID);
+            _captions.Add("HEPARTITIONID", seCaptions.sPartitionID);
+            _captions.Add("HESNID", seCaptions.sSnID);
+            _captions.Add("HEBRANCHESID", seCaptions.sBranchID);
+            _captions.Add("HECOMMENT", seCaptions.sComment);
             this.Properties.Captions = _captions;
         }
 

@@ -7,8 +7,6 @@ using Poseidon.Libs.Local;
 using Poseidon.Libs.Web;
 using Reeb.SqlOM;
 using seDataTransfer.Obj.Connectivity.Base;
-using seDataTransfer.Obj.Connectivity.DataObjects.Compscenarii;
-using seDataTransfer.Obj.Connectivity.DataObjects.log;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

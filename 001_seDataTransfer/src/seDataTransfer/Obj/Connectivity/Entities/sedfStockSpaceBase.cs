@@ -18,8 +18,6 @@ using Poseidon.Libs.Local;
 using Poseidon.Libs.Web;
 using Reeb.SqlOM;
 using seDataTransfer.Obj.Connectivity.Base;
-using seDataTransfer.Obj.Connectivity.DataObjects.Compscenarii;
-using seDataTransfer.Obj.Connectivity.DataObjects.log;
 
 namespace seDataTransfer.Obj.Connectivity.Entities
 {

@@ -3,10 +3,8 @@ using Poseidon.Libs.Base;
 using Hercules.Libs.Base;
 using System.Data.SqlClient;
 using System.Data.Common;
-using Poseidon.Obj.Entities;
 using Reeb.SqlOM;
 using seDataTransfer.Obj.Connectivity.Base;
-using seDataTransfer.Obj.Connectivity.Interfaces;
 namespace seDataTransfer.Obj.Connectivity.Entities {
     /// <summary>
     /// Maps items to supplier-specific item codes. It sets no ExecOrder, AutoSize or code options

@@ -7,7 +7,6 @@ using Reeb.SqlOM;
 using Routine = Poseidon.Libs.Base.Routine;
 using sError = Hercules.Libs.Base.sErrors;
 using sedfEntityBase = seDataTransfer.Obj.Connectivity.Base.sedfEntityBase<seDataTransfer.Obj.Connectivity.Base.sedfMasterProperties>;
-using seDataTransferCaptions = seDataTransfer.Obj.Connectivity.Base.seDataTransferCaptions;
 using sedfMasterProperties = seDataTransfer.Obj.Connectivity.Base.sedfMasterProperties;
 using sErrors = Hercules.Libs.Base.sErrors;
 

@@ -5,7 +5,6 @@ using Poseidon.Libs.Base.Interfaces;
 using Hercules.Libs.Base;
 using System.Data.SqlClient;
 using System.Data.Common;
-using Poseidon.Obj.Entities;
 using Reeb.SqlOM;
 using seDataTransfer.Obj.Connectivity.Base;
 namespace seDataTransfer.Obj.Connectivity.Entities {

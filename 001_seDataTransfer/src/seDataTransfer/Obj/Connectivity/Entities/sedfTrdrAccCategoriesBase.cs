@@ -14,8 +14,6 @@ using Poseidon.Libs.Local;
 using Poseidon.Libs.Web;
 using Reeb.SqlOM;
 using seDataTransfer.Obj.Connectivity.Base;
-using seDataTransfer.Obj.Connectivity.DataObjects.Compscenarii;
-using seDataTransfer.Obj.Connectivity.DataObjects.log;
 using Poseidon.Libs.Base.Actions;
 using Poseidon.Libs.Base.Interfaces;
 

@@ -2,7 +2,6 @@ namespace seDataTransfer.Obj.Connectivity.WinEra;
 
 using System;
 using Connectivity.Base;
-using Database;
 using Entities;
 
 

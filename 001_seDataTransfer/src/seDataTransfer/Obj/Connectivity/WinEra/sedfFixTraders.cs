@@ -2,8 +2,6 @@ namespace seDataTransfer.Obj.Connectivity.WinEra;
 
 using System.Collections.Generic;
 using Connectivity.Base;
-using Connectivity.WinEra.Database;
-using Database;
 
 [sedfMigrationItem("Hercules", sedfSystemType.WinEra, "sedfFixTraders")]
 public class sedfFixTraders : sedfEntityBase<sedfArrayProperties>
@@ -87,7 +85,7 @@ order by hecode
         // matching the two query branches.
         Properties.Domains = new Dictionary<int, string> { { 0, "Hercules;heCountries;default" }, { 1, "Hercules;heVATExemptions;default" } };
         Properties.StorePylonID = true;
-        Properties.ResolveDifferences = EntityResolveDifference.Delete;
+        Properties.ResolveDifferences = sedfResolveDifferences.Delete;
         Properties.MapMode = MappingMode.Force;
     }
 

@@ -1,7 +1,4 @@
 using seDataTransfer.Obj.Connectivity.Base;
-using seDataTransfer.Obj.Connectivity.Entities.FIFO;
-using seDataTransfer.Obj.Connectivity.Interfaces;
-using seDataTransfer.Obj.Utilities;
 
 namespace seDataTransfer.Obj.Connectivity.WinEra
 {

@@ -1,5 +1,4 @@
 using seDataTransfer.Obj.Connectivity.Base;
-using seDataTransfer.Obj.Utilities;
 
 namespace seDataTransfer.Obj.Connectivity.WinEra
 {

@@ -2,8 +2,6 @@ namespace seDataTransfer.Obj.Connectivity.WinEra;
 
 using System.Collections.Generic;
 using Connectivity.Base;
-using Connectivity.WinEra.Database;
-using Database;
 
 [sedfMigrationItem("Hercules", sedfSystemType.WinEra, "sedfTraderChargesGroups")]
 public class sedfTraderChargesGroups : sedfEntityBase<sedfArrayProperties>
@@ -41,7 +39,7 @@ public class sedfTraderChargesGroups : sedfEntityBase<sedfArrayProperties>
         Properties.StorePylonID = true;
         // ExecOrder fixes where this step runs relative to the other migration steps.
         Properties.ExecOrder = 142;
-        Properties.ResolveDifferences = EntityResolveDifference.Delete;
+        Properties.ResolveDifferences = sedfResolveDifferences.Delete;
         Properties.MapMode = MappingMode.Force;
     }
 

@@ -2,7 +2,6 @@ namespace seDataTransfer.Obj.Connectivity.WinEra;
 
 using System;
 using Connectivity.Base;
-using Database;
 using Entities;
 
 [sedfMigrationItem(
@@ -47,7 +46,7 @@ public class sedfWarehouseDocumentSeries : sedfDocSeriesBase
         
         // When source and target differ, the difference is resolved with Delete and mapping is
         // forced.
-        Properties.ResolveDifferences = EntityResolveDifference.Delete;
+        Properties.ResolveDifferences = sedfResolveDifferences.Delete;
         Properties.MapMode = MappingMode.Force;
     }
 

@@ -1,7 +1,6 @@
 namespace seDataTransfer.Obj.Connectivity.WinEra;
 
 using Connectivity.Base;
-using Database;
 using Entities;
 
 /// <summary>

@@ -1,8 +1,8 @@
-using velreVel.Obj.Connectivity;
-using velreVel.Obj.Connectivity.Base;
-using velreVel.Obj.Connectivity.Entities;
+using seDataTransfer.Obj.Connectivity;
+using seDataTransfer.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Entities;
 
-namespace velreVel.Obj.Connectivity.Atlantis;
+namespace seDataTransfer.Obj.Connectivity.Atlantis;
 
 [sedfMigrationItem("Hercules", sedfSystemType.Atlantis, "sedfItemStockTaking")]
 public class sedfItemStockTaking : sedfItemStockTakingBase

@@ -1,7 +1,7 @@
-using velreVel.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Base;
 using System.Collections.Generic;
 
-namespace velreVel.Obj.Connectivity.Atlantis
+namespace seDataTransfer.Obj.Connectivity.Atlantis
 {
     /// <summary>
     /// Migration entry for charge groups, read from spexpgroup and written to two domains of the
@@ -27,7 +27,7 @@ namespace velreVel.Obj.Connectivity.Atlantis
             // ExecOrder sets this entry's place in the migration sequence, so anything that
             // depends on these groups must run with a higher number.
             Properties.ExecOrder = 142;
-            Properties.ResolveDifferences = ResolveDifferencesMode.ForceMove;
+            Properties.ResolveDifferences = sedfResolveDifferences.ForceMove;
             Properties.MapMode = MappingMode.Force;
 
         }

@@ -1,7 +1,7 @@
-using velreVel.Obj.Connectivity.Base;
-using velreVel.Obj.Connectivity.Helpers;
+using seDataTransfer.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Helpers;
 
-namespace velreVel.Obj.Connectivity.Atlantis
+namespace seDataTransfer.Obj.Connectivity.Atlantis
 {
     /// <summary>
     /// SQL Server connection settings for the source database, built from SystemSetup.
@@ -19,7 +19,7 @@ namespace velreVel.Obj.Connectivity.Atlantis
             {
                 // Windows authentication puts Integrated Security in the string and leaves out the
                 // user and password. Any other auth type embeds UserID and Password as given.
-                if (SystemSetup.Auth == sedfSQLAuthType.Windows)
+                if (SystemSetup.Auth == AuthenticationType.windows)
                 {
                     return $"Data Source={SystemSetup.DataSource};Database={SystemSetup.DataBase};Integrated Security=True";
                 }

@@ -1,8 +1,8 @@
-using velreVel.Obj.Connectivity.Base;
-using velreVel.Obj.Connectivity.Entities;
+using seDataTransfer.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Entities;
 using System.Linq;
 
-namespace velreVel.Obj.Connectivity.Atlantis
+namespace seDataTransfer.Obj.Connectivity.Atlantis
 {
     [sedfMigrationItem("Hercules", sedfSystemType.Atlantis, "sedfCompany")]
     public class sedfCompanies : sedfCompaniesBase

@@ -1,8 +1,8 @@
-using velreVel.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Base;
 using System;
 using System.Collections.Generic;
 
-namespace velreVel.Obj.Connectivity.Atlantis
+namespace seDataTransfer.Obj.Connectivity.Atlantis
 {
     /// <summary>
     /// Migration entry for company bank accounts, read from bankaccount for one company.

@@ -1,13 +1,13 @@
-using velreVel.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Base;
 
-namespace velreVel.Obj.Connectivity.Atlantis
+namespace seDataTransfer.Obj.Connectivity.Atlantis
 {
     /// <summary>
     /// Migration entry for payment cards, taken from fund transaction types flagged as credit
     /// cards.
     /// </summary>
     [sedfMigrationItem("Hercules", sedfSystemType.Atlantis, nameof(sedfCreditCards))]
-    public class sedfCreditCards : velreVel.Obj.Connectivity.Entities.sedfCreditCardsBase
+    public class sedfCreditCards : seDataTransfer.Obj.Connectivity.Entities.sedfCreditCardsBase
     {
         protected override string GetStatement()
         {

@@ -1,7 +1,7 @@
-using velreVel.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Base;
 using System.Collections.Generic;
 
-namespace velreVel.Obj.Connectivity.Atlantis
+namespace seDataTransfer.Obj.Connectivity.Atlantis
 {
     /// <summary>
     /// Migration entry for per-line colour and size quantities of documents within a date range.

@@ -1,7 +1,7 @@
-using velreVel.Obj.Connectivity.Base;
-using velreVel.Obj.Connectivity.Entities;
+using seDataTransfer.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Entities;
 
-namespace velreVel.Obj.Connectivity.Atlantis
+namespace seDataTransfer.Obj.Connectivity.Atlantis
 {
     /// <summary>
     /// Migration entry for payment terms of one company.

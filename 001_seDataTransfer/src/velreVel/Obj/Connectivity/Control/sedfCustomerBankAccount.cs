@@ -1,9 +1,8 @@
 using Poseidon.Base.System;
 using Poseidon.Libs.Client;
-using velreVel.Obj.Connectivity.Base;
-using velreVel.Obj.Connectivity.Log;
+using seDataTransfer.Obj.Connectivity.Base;
 
-namespace velreVel.Obj.Connectivity.Control
+namespace seDataTransfer.Obj.Connectivity.Control
 {
     /// <summary>
     /// Registers this class as a migration item for the Control system type. Each row is one

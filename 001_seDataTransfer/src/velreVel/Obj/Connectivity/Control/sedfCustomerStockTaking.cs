@@ -1,12 +1,11 @@
 using Poseidon.Base.System;
 using Poseidon.Libs.Client;
-using velreVel.Obj.Connectivity.Base;
-using velreVel.Obj.Connectivity.Log;
+using seDataTransfer.Obj.Connectivity.Base;
 
-namespace velreVel.Obj.Connectivity.Control
+namespace seDataTransfer.Obj.Connectivity.Control
 {
     [sedfMigrationItem("Hercules", sedfSystemType.Control, "sedfCustomerStockTaking")]
-    public class sedfCustomerStockTaking : velreVel.Obj.Connectivity.Entities.sedfCustStockTakingBase
+    public class sedfCustomerStockTaking : seDataTransfer.Obj.Connectivity.Entities.sedfCustStockTakingBase
     {
         protected override string GetStatement()
         {

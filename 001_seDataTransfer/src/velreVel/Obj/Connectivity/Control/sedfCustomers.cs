@@ -1,12 +1,11 @@
 using Poseidon.Base.System;
 using Poseidon.Libs.Client;
-using velreVel.Obj.Connectivity.Base;
-using velreVel.Obj.Connectivity.Log;
+using seDataTransfer.Obj.Connectivity.Base;
 
-namespace velreVel.Obj.Connectivity.Control
+namespace seDataTransfer.Obj.Connectivity.Control
 {
     [sedfMigrationItem("Hercules", sedfSystemType.Control, "sedfCustomers")]
-    public class sedfCustomers : velreVel.Obj.Connectivity.Entities.sedfCustomersBase
+    public class sedfCustomers : seDataTransfer.Obj.Connectivity.Entities.sedfCustomersBase
     {
         protected override string GetStatement()
         {

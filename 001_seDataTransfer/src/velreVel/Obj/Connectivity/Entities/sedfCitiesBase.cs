@@ -1,10 +1,10 @@
-using velreVel.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Base;
 using System.Collections.Generic;
 using Poseidon.Libs.Base.DataObjects;
 using System.Data;
 using Poseidon.Libs.Base;
 
-namespace velreVel.Obj.Connectivity.Entities
+namespace seDataTransfer.Obj.Connectivity.Entities
 {
     /// <summary>
     /// Imported cities, written into heCities. No EntityMapping is set, unlike countries.

@@ -11,9 +11,9 @@ using Hercules.Obj.INF;
 using Hercules.Obj.INF.DataObjects.Companies;
 using Poseidon.Libs.Base;
 using Poseidon.Libs.Base.DataObjects;
-using velreVel.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Base;
 
-namespace velreVel.Obj.Connectivity.Entities
+namespace seDataTransfer.Obj.Connectivity.Entities
 {
     /// <summary>
     /// Class: <b>sedfCompanyBranchesBase</b>

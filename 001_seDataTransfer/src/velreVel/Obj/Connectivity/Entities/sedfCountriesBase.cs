@@ -1,10 +1,10 @@
-using velreVel.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Base;
 using System.Collections.Generic;
 using Poseidon.Libs.Base;
 using Poseidon.Libs.Base.DataObjects;
 using System.Data;
 
-namespace velreVel.Obj.Connectivity.Entities
+namespace seDataTransfer.Obj.Connectivity.Entities
 {
     /// <summary>
     /// Imported countries, matched to heCountries by imported HECOUNTNAME against local HENAME.

@@ -1,9 +1,9 @@
-using velreVel.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Base;
 using System.Collections.Generic;
 using Poseidon.Libs.Base.DataObjects;
 using Poseidon.Libs.Base;
 
-namespace velreVel.Obj.Connectivity.Entities
+namespace seDataTransfer.Obj.Connectivity.Entities
 {
     /// <summary>
     /// Imported currencies, matched by imported HECURRDESCR against local HENAME.

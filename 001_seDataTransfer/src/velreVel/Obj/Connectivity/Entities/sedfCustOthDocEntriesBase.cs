@@ -1,11 +1,11 @@
 #region
 
 using System.Collections.Generic;
-using velreVel.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Base;
 
 #endregion
 
-namespace velreVel.Obj.Connectivity.Entities
+namespace seDataTransfer.Obj.Connectivity.Entities
 {
     /// <summary>
     /// Entity descriptor for customer miscellaneous document entries. It mirrors the supplier

@@ -2,11 +2,11 @@
 
 using System;
 using System.Data;
-using velreVel.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Base;
 
 #endregion
 
-namespace velreVel.Obj.Connectivity.Entities
+namespace seDataTransfer.Obj.Connectivity.Entities
 {
     /// <summary>
     /// Row filter for document series that keeps only active series which do not cancel documents.

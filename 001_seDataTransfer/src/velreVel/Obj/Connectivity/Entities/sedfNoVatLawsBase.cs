@@ -1,11 +1,11 @@
-using velreVel.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Base;
 using System.Collections.Generic;
 using Poseidon.Libs.Base.DataObjects;
 using System.Data;
 using Poseidon.Libs.Base;
 
 
-namespace velreVel.Obj.Connectivity.Entities
+namespace seDataTransfer.Obj.Connectivity.Entities
 {
     /// <summary>
     /// Imported VAT exemptions, matched by HENOFPADESCR against local HENAME and written into

@@ -1,7 +1,7 @@
-using velreVel.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Base;
 using System.Collections.Generic;
 
-namespace velreVel.Obj.Connectivity.Entities
+namespace seDataTransfer.Obj.Connectivity.Entities
 {
     /// <summary>
     /// Imported prefectures, written into hePrefectures. Only name, order and provider are set.

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
-using velreVel.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Base;
 using Poseidon.Libs.Base;
 using Hercules.Libs.Base.Attributes;
 using Hercules.Libs.Base.DataLayer;
 
-namespace velreVel.Obj.Connectivity.Entities
+namespace seDataTransfer.Obj.Connectivity.Entities
 {
     /// <summary>
     /// Class: <b>sedfVatCategoriesBase</b>

@@ -1,5 +1,5 @@
-using velreVel.Obj.Connectivity.Base;
-using velreVel.Obj.Connectivity.Entities;
+using seDataTransfer.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Entities;
 using Hercules.Libs.Base;
 using Hercules.Obj.INF.DataObjects.Companies;
 using Poseidon.Libs.Base;
@@ -14,7 +14,7 @@ using System.Linq;
 using System.Data;
 using Reeb.SqlOM;
 
-namespace velreVel.Obj.Connectivity.Extensions
+namespace seDataTransfer.Obj.Connectivity.Extensions
 {
     /// <summary>
     /// Hooks every object-logic method of the Hercules Companies object; only the post-call step

@@ -1,5 +1,5 @@
-using velreVel.Obj.Connectivity.Base;
-using velreVel.Obj.Connectivity.Entities;
+using seDataTransfer.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Entities;
 using System;
 using System.Collections.Generic;
 using Poseidon.Libs.Base;
@@ -8,7 +8,7 @@ using Poseidon.Libs.Base.Interfaces;
 using Poseidon.Libs.Base.Schema;
 using Poseidon.Libs.Base.SqlOM;
 using Reeb.SqlOM;
-namespace velreVel.Obj.Connectivity.Extensions
+namespace seDataTransfer.Obj.Connectivity.Extensions
 {
     /// <summary>
     /// Extends the heTaxOffices schema table so the extra lookup is registered with it.

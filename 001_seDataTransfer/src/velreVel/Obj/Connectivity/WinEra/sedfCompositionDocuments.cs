@@ -7,10 +7,10 @@ using Poseidon.Libs.Db.Interfaces;
 using Poseidon.Libs.Db.Models;
 using Poseidon.Libs.Db.Services.Interfaces;
 using Reeb.SqlOM;
-using velreVel.Obj.Connectivity.Base;
-using velreVel.Obj.Connectivity.Helpers;
+using seDataTransfer.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Helpers;
 
-namespace velreVel.Obj.Connectivity.WinEra
+namespace seDataTransfer.Obj.Connectivity.WinEra
 {
     /// <summary>
     /// Registers this class as a migration source for the WinEra system under the key

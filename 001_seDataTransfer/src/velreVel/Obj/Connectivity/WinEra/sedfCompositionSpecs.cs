@@ -5,12 +5,12 @@ using Poseidon.Libs.Db.Base;
 using Poseidon.Libs.Db.Interfaces;
 using Poseidon.Libs.Db.Models;
 using Poseidon.Libs.Db.Services.Interfaces;
-using velreVel.Obj.Connectivity.Base;
-using velreVel.Obj.Connectivity.Helpers;
+using seDataTransfer.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Helpers;
 using Reeb.SqlOM;
-using velreVel.Obj.Connectivity.Atlantis;
+using seDataTransfer.Obj.Connectivity.Atlantis;
 
-namespace velreVel.Obj.Connectivity.WinEra
+namespace seDataTransfer.Obj.Connectivity.WinEra
 {
     /// <summary>
     /// Registered under the WinEra system with the key "sedfCompositionSpecs". It inherits from

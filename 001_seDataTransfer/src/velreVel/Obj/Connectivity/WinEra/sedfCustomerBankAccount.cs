@@ -4,12 +4,12 @@ using Poseidon.Libs.Db.Base;
 using Poseidon.Libs.Db.Interfaces;
 using Poseidon.Libs.Db.Models;
 using Poseidon.Libs.Db.Services.Interfaces;
-using velreVel.Obj.Connectivity.Base;
-using velreVel.Obj.Connectivity.Helpers;
+using seDataTransfer.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Helpers;
 using Reeb.SqlOM;
 using Hercules.Obj.INF.DataObjects;
 
-namespace velreVel.Obj.Connectivity.WinEra
+namespace seDataTransfer.Obj.Connectivity.WinEra
 {
     /// <summary>
     /// Registers the customer bank account source for WinEra under the key

@@ -2,14 +2,14 @@ using Poseidon.Libs.Base.Enums;
 using Poseidon.Libs.Db.Services.Interfaces;
 using Hercules.Obj.INF.DataObjects;
 using Poseidon.Libs.Base.Attributes;
-using velreVel.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Base;
 using Poseidon.Libs.Db.Base;
 using Poseidon.Libs.Db.Models;
 using Poseidon.Libs.Db.Interfaces;
-using velreVel.Obj.Connectivity.Helpers;
+using seDataTransfer.Obj.Connectivity.Helpers;
 using Reeb.SqlOM;
 
-namespace velreVel.Obj.Connectivity.WinEra
+namespace seDataTransfer.Obj.Connectivity.WinEra
 {
     /// <summary>
     /// Registers the customer branch source for WinEra under the key "sedfCustomerBranches".

@@ -1,10 +1,10 @@
 using Hercules.Obj.INF.DataObjects;
 using Hercules.Obj.STH.DataObjects;
 using Poseidon.Libs.Base;
-using velreVel.Obj.Connectivity.Base;
-using velreVel.Obj.Connectivity.Entities;
+using seDataTransfer.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Entities;
 
-namespace velreVel.Obj.Connectivity.WinEra
+namespace seDataTransfer.Obj.Connectivity.WinEra
 {
     /// <summary>
     /// Registers the customer opening-balance item for the WinEra source system.

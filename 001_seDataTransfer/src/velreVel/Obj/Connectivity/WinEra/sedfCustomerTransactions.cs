@@ -1,10 +1,10 @@
-using velreVel.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Base;
 using Hercules.Obj.INF.DataObjects;
 using Hercules.Obj.STH.DataObjects;
 using Poseidon.Libs.Base;
-using velreVel.Obj.Connectivity.Entities;
+using seDataTransfer.Obj.Connectivity.Entities;
 
-namespace velreVel.Obj.Connectivity.WinEra
+namespace seDataTransfer.Obj.Connectivity.WinEra
 {
     /// <summary>
     /// Registers the customer receipts item for the WinEra source system.

@@ -1,9 +1,9 @@
 using Hercules.Obj.INF.DataObjects;
 using Hercules.Obj.STH.DataObjects;
 using Poseidon.Libs.Base;
-using velreVel.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Base;
 
-namespace velreVel.Obj.Connectivity.WinEra
+namespace seDataTransfer.Obj.Connectivity.WinEra
 {
     /// <summary>
     /// Registers the document payment-arrangement item for the WinEra source system.

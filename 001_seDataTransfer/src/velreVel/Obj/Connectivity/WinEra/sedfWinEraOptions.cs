@@ -1,8 +1,8 @@
-using velreVel.Obj.Connectivity.Base;
-using velreVel.Obj.Connectivity.Helpers;
+using seDataTransfer.Obj.Connectivity.Base;
+using seDataTransfer.Obj.Connectivity.Helpers;
 using System.Data.SqlClient;
 
-namespace velreVel.Obj.Connectivity.WinEra
+namespace seDataTransfer.Obj.Connectivity.WinEra
 {
     /// <summary>
     /// Connection options for the WinEra staging database on SQL Server.
@@ -21,6 +21,6 @@ namespace velreVel.Obj.Connectivity.WinEra
         /// Source=srv;Database=db;User ID=u;Password=p;". Values are inserted as they are and not
         /// escaped, so a ';' inside a value splits into an extra keyword.
         /// </summary>
-        override public string ConnectionString => string.Format(SystemSetup.Auth == sedfSQLAuthentication.Windows ? "Data Source={0};Database={1};Integrated Security=True" : "Data Source={0};Database={1};User ID={2};Password={3};", SystemSetup.DataSource, SystemSetup.DataBase, SystemSetup.UserID, SystemSetup.Password);
+        override public string ConnectionString => string.Format(SystemSetup.Auth == AuthenticationType.windows ? "Data Source={0};Database={1};Integrated Security=True" : "Data Source={0};Database={1};User ID={2};Password={3};", SystemSetup.DataSource, SystemSetup.DataBase, SystemSetup.UserID, SystemSetup.Password);
     }
 }
