@@ -71,7 +71,7 @@ namespace seDataTransfer.Win.Connectivity
             browseButtonEdit = new Poseidon.Win.Controls.Dev.poRepositoryButtonEdit();
             commonColumn2 = new Poseidon.Win.Controls.Dev.poGridColumn();
             commonColumn3 = new Poseidon.Win.Controls.Dev.poGridColumn();
-            poGridColumn12 = new Poseidon.Win.Controls.Dev.poGridColumn();
+            commonColumn4 = new Poseidon.Win.Controls.Dev.poGridColumn();
             companyCheckComboBox = new Poseidon.Win.Controls.Dev.poRepositoryCheckComboBoxEdit();
             commonErrorColumn = new Poseidon.Win.Controls.Dev.poGridColumn();
             reloadButtonEdit = new Poseidon.Win.Controls.Dev.poRepositoryButtonEdit();
@@ -80,7 +80,7 @@ namespace seDataTransfer.Win.Connectivity
             poImportPage = new DevExpress.XtraWizard.CompletionWizardPage();
             appImportGrid = new Poseidon.Win.Controls.Dev.poGridControl();
             appImportView = new Poseidon.Win.Controls.Dev.poGridView();
-            poGridColumn8 = new Poseidon.Win.Controls.Dev.poGridColumn();
+            appImportColumn1 = new Poseidon.Win.Controls.Dev.poGridColumn();
             appImportColumn2 = new Poseidon.Win.Controls.Dev.poGridColumn();
             executeButtonEdit = new Poseidon.Win.Controls.Dev.poRepositoryButtonEdit();
             appImportColumn4 = new Poseidon.Win.Controls.Dev.poGridColumn();
@@ -88,7 +88,7 @@ namespace seDataTransfer.Win.Connectivity
             masterEntitiesGrid = new Poseidon.Win.Controls.Dev.poGridControl();
             MasterGridView = new Poseidon.Win.Controls.Dev.poGridView();
             masterColumn1 = new Poseidon.Win.Controls.Dev.poGridColumn();
-            poGridColumn4 = new Poseidon.Win.Controls.Dev.poGridColumn();
+            masterColumn2 = new Poseidon.Win.Controls.Dev.poGridColumn();
             masterButtonEdit = new Poseidon.Win.Controls.Dev.poRepositoryButtonEdit();
             checkNameColumn = new Poseidon.Win.Controls.Dev.poGridColumn();
             checkResultColumn = new Poseidon.Win.Controls.Dev.poGridColumn();
@@ -377,7 +377,7 @@ namespace seDataTransfer.Win.Connectivity
             // 
             // GViewCommon
             // 
-            GViewCommon.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] { commonColumn1, poGridColumn2, commonColumn2, commonColumn3, poGridColumn12, commonErrorColumn });
+            GViewCommon.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] { commonColumn1, poGridColumn2, commonColumn2, commonColumn3, commonColumn4, commonErrorColumn });
             GViewCommon.GridControl = GridCommon;
             GViewCommon.Name = "GViewCommon";
             GViewCommon.OptionsBehavior.AllowAddRows = DevExpress.Utils.DefaultBoolean.False;
@@ -422,10 +422,10 @@ namespace seDataTransfer.Win.Connectivity
             // 
             // poGridColumn12
             // 
-            resources.ApplyResources(poGridColumn12, "poGridColumn12");
-            poGridColumn12.ColumnEdit = companyCheckComboBox;
-            poGridColumn12.FieldName = "KeepSourceCode";
-            poGridColumn12.Name = "poGridColumn12";
+            resources.ApplyResources(commonColumn4, "poGridColumn12");
+            commonColumn4.ColumnEdit = companyCheckComboBox;
+            commonColumn4.FieldName = "KeepSourceCode";
+            commonColumn4.Name = "poGridColumn12";
             // 
             // poRepAutoCode
             // 
@@ -477,17 +477,17 @@ namespace seDataTransfer.Win.Connectivity
             // 
             // GViewImport
             // 
-            appImportView.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] { poGridColumn8, appImportColumn2, appImportColumn4 });
+            appImportView.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] { appImportColumn1, appImportColumn2, appImportColumn4 });
             appImportView.GridControl = appImportGrid;
             appImportView.Name = "GViewImport";
             appImportView.OptionsView.ShowGroupPanel = false;
             // 
             // poGridColumn8
             // 
-            resources.ApplyResources(poGridColumn8, "poGridColumn8");
-            poGridColumn8.FieldName = "Description";
-            poGridColumn8.Name = "poGridColumn8";
-            poGridColumn8.OptionsColumn.ReadOnly = true;
+            resources.ApplyResources(appImportColumn1, "poGridColumn8");
+            appImportColumn1.FieldName = "Description";
+            appImportColumn1.Name = "poGridColumn8";
+            appImportColumn1.OptionsColumn.ReadOnly = true;
             // 
             // poGridColumn9
             // 
@@ -528,7 +528,7 @@ namespace seDataTransfer.Win.Connectivity
             // 
             // GViewMaster
             // 
-            MasterGridView.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] { masterColumn1, poGridColumn4, checkNameColumn, checkResultColumn, checkStatusColumn });
+            MasterGridView.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] { masterColumn1, masterColumn2, checkNameColumn, checkResultColumn, checkStatusColumn });
             MasterGridView.GridControl = masterEntitiesGrid;
             MasterGridView.Name = "GViewMaster";
             MasterGridView.OptionsBehavior.AllowAddRows = DevExpress.Utils.DefaultBoolean.False;
@@ -544,10 +544,10 @@ namespace seDataTransfer.Win.Connectivity
             // 
             // poGridColumn4
             // 
-            resources.ApplyResources(poGridColumn4, "poGridColumn4");
-            poGridColumn4.ColumnEdit = masterButtonEdit;
-            poGridColumn4.FieldName = "Name";
-            poGridColumn4.Name = "poGridColumn4";
+            resources.ApplyResources(masterColumn2, "poGridColumn4");
+            masterColumn2.ColumnEdit = masterButtonEdit;
+            masterColumn2.FieldName = "Name";
+            masterColumn2.Name = "poGridColumn4";
             // 
             // poRepMasterDetButton
             // 

@@ -13,7 +13,6 @@ using Poseidon.Libs.UI;
 using Poseidon.Win.Controls.Dev;
 using Poseidon.Win.Forms;
 using seDataTransfer.Obj.Connectivity;
-using seDataTransfer.Obj.Connectivity.Attributes;
 using seDataTransfer.Obj.Connectivity.Base;
 using seDataTransfer.Obj.Connectivity.Helpers;
 using System;

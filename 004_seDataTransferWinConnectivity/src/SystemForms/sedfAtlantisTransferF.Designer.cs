@@ -16,7 +16,7 @@ namespace seDataTransfer.Win.Connectivity.SystemForms
         public sedfAtlantisTransferF()
         {
             InitializeComponent();
-            TransferSetup.SystemType = sedfSystemType.AtlantisSQLDb;
+            TransferSetup.SystemType = sedfSystemType.Atlantis;
             accordionControlElement1.Text = seResources.sSQLConnection;
         }
 
@@ -40,9 +40,9 @@ namespace seDataTransfer.Win.Connectivity.SystemForms
 
             // Load AuthenticationType
             poCmbAuth.Properties.Items.Clear();
-            poCmbAuth.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(seResources.sWindowsAuthentication, AuthenticationType.Windows, -1));
-            poCmbAuth.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(seResources.sSQLServerAuthentication, AuthenticationType.Database, -1));
-            poCmbAuth.EditValue = AuthenticationType.Windows;
+            poCmbAuth.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(seResources.sWindowsAuthentication, AuthenticationType.windows, -1));
+            poCmbAuth.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem(seResources.sSQLServerAuthentication, AuthenticationType.sqlServer, -1));
+            poCmbAuth.EditValue = AuthenticationType.windows;
             poTxtUserName.Enabled = false;
             poTxtPassword.Enabled = false;
 

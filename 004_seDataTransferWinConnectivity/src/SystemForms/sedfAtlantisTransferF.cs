@@ -169,7 +169,7 @@ namespace seDataTransfer.Win.Connectivity.SystemForms
         {
             // Windows authentication needs no credentials, so the name and password are cleared
             // and locked. These values are then stored as null.
-            if ((AuthenticationType)poCmbAuth.EditValue == AuthenticationType.Windows)
+            if ((AuthenticationType)poCmbAuth.EditValue == AuthenticationType.windows)
             {
                 poTxtUserName.Text = null;
                 poTxtPassword.Text = null;

@@ -45,9 +45,9 @@ namespace seDataTransfer.Win.Connectivity.SystemForms
             poButton.Image = poSysUI.ResizeBitmapCache("Reload_PKA040305", poEpsilonResources.Reload_PKA040305, 16, 16);
 
             poCmbAuth.Properties.Items.Clear();
-            poCmbAuth.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem() { Description = seResources.sWindowsAuthentication, Value = AuthenticationType.Windows });
-            poCmbAuth.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem() { Description = seResources.sSQLServerAuthentication, Value = AuthenticationType.SQLServer });
-            poCmbAuth.EditValue = AuthenticationType.Windows;
+            poCmbAuth.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem() { Description = seResources.sWindowsAuthentication, Value = AuthenticationType.windows });
+            poCmbAuth.Properties.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem() { Description = seResources.sSQLServerAuthentication, Value = AuthenticationType.sqlServer });
+            poCmbAuth.EditValue = AuthenticationType.windows;
 
             poTxtUserName.Enabled = false;
             poTxtPassword.Enabled = false;
@@ -148,7 +148,7 @@ namespace seDataTransfer.Win.Connectivity.SystemForms
         {
             AuthenticationType vxValue = (AuthenticationType)poCmbAuth.EditValue;
 
-            if (vxValue == AuthenticationType.Windows)
+            if (vxValue == AuthenticationType.windows)
             {
                 // Switching to Windows sign-in discards typed SQL credentials, so stale values are
                 // never saved into TransferSetup.

@@ -1,7 +1,6 @@
 namespace seDataTransfer.Win.Connectivity.SystemForms
 {
     using Poseidon.Libs.Base.Schema;
-    using Poseidon.Win.Connectivity.seDataTransfer.SystemForms.sedfTransfer;
     using Hercules.Libs.Base.Schema;
 
     /// <summary>

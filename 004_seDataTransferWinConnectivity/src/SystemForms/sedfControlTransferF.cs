@@ -23,7 +23,7 @@ namespace seDataTransfer.Win.Connectivity.SystemForms
             InitializeComponent();
             
             // Marks the shared transfer setup as coming from this source system before Init runs.
-            TransferSetup.SystemType = sedfSystemType.ctrl;
+            TransferSetup.SystemType = sedfSystemType.Control;
             accordionControlElement1.Text = seResources.sSQLConnection;
         }
 
@@ -61,17 +61,17 @@ namespace seDataTransfer.Win.Connectivity.SystemForms
             poCmbAuth.Properties.Items.Add(new ImageComboBoxItem
             {
                 Description = seResources.sWindowsAuthentication,
-                Value = AuthenticationType.Windows
+                Value = AuthenticationType.windows
             });
             poCmbAuth.Properties.Items.Add(new ImageComboBoxItem
             {
                 Description = seResources.sSQLServerAuthentication,
-                Value = AuthenticationType.SQLServer
+                Value = AuthenticationType.sqlServer
             });
             
             // Set before the handlers are attached below, so this default does not trigger their
             // clearing or reset logic.
-            poCmbAuth.EditValue = AuthenticationType.Windows;
+            poCmbAuth.EditValue = AuthenticationType.windows;
             poTxtUserName.Enabled = false;
             poTxtPassword.Enabled = false;
 
@@ -96,7 +96,7 @@ namespace seDataTransfer.Win.Connectivity.SystemForms
         /// </summary>
         private void poCmbAuth_EditValueChanged(object e, EventArgs o)
         {
-            if ((AuthenticationType)poCmbAuth.EditValue == AuthenticationType.Windows)
+            if ((AuthenticationType)poCmbAuth.EditValue == AuthenticationType.windows)
             {
                 poTxtUserName.Text = null;
                 poTxtPassword.Text = null;

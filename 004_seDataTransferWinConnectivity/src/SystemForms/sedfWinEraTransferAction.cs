@@ -1,20 +1,16 @@
 using Poseidon.Libs.UI;
 using Poseidon.Libs.UI.Resources;
 using Poseidon.Win.Forms.Standard;
-using seDataTransfer.Win.Connectivity.Standard;
 using Hercules.Libs.Base.Schema;
 using Hercules.Win.Framework.SystemForms;
 using Poseidon.Libs.Base.Schema;
 using Poseidon.Win.Framework.SystemForms;
 using Poseidon.Win.Framework.Utils;
 using Poseidon.Win.Framework.WizardBases;
-using seDataTransfer.Mdc.Connectivity.SystemForms;
-using seDataTransfer.Mdc.Connectivity.SystemFormsController;
 using Hercules.Win.Forms.Standard;
 using seDataTransfer.Win.Connectivity.SystemForms;
 using Poseidon.Win.Forms.SystemForms;
 using Hercules.Win.Framework;
-using seDataTransfer.Mdc.Connectivity.SystemObjects;
 using Poseidon.Win.Framework;
 using Poseidon.Win.Forms.Utils;
 

@@ -62,15 +62,15 @@ namespace seDataTransfer.Win.Connectivity.SystemForms
             poCmbAuth.Properties.Items.Clear();
             poCmbAuth.Properties.Items.Add(new ImageComboBoxItem
             {
-                Description = seResources.sWindowsAuthentication, Value = AuthenticationType.Windows
+                Description = seResources.sWindowsAuthentication, Value = AuthenticationType.windows
             });
             poCmbAuth.Properties.Items.Add(new ImageComboBoxItem
             {
-                Description = seResources.sSQLServerAuthentication, Value = AuthenticationType.Sql
+                Description = seResources.sSQLServerAuthentication, Value = AuthenticationType.sqlServer
             });
             // Windows authentication is the default, so the user name and password boxes start
             // disabled to match.
-            poCmbAuth.EditValue = AuthenticationType.Windows;
+            poCmbAuth.EditValue = AuthenticationType.windows;
             poTxtUserName.Enabled = false;
             poTxtPassword.Enabled = false;
             poCmbAuth.EditValueChanged += poCmbAuth_EditValueChanged;
@@ -247,7 +247,7 @@ namespace seDataTransfer.Win.Connectivity.SystemForms
         /// </summary>
         private void poCmbAuth_EditValueChanged(object e, EventArgs o)
         {
-            if ((AuthenticationType)poCmbAuth.EditValue == AuthenticationType.Windows)
+            if ((AuthenticationType)poCmbAuth.EditValue == AuthenticationType.windows)
             {
                 poTxtUserName.Text = null;
                 poTxtPassword.Text = null;

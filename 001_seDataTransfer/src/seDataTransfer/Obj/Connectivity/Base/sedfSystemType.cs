@@ -13,6 +13,7 @@ namespace seDataTransfer.Obj.Connectivity.Base
         Business,
         Atlantis,
         WinEra,
-        Control
+        Control,
+        Prelude
     }
 }
