@@ -408,7 +408,15 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
-	public class GetErrorIconEventArgs : EventArgs { }
+	public enum ErrorType { None, Information, Warning, Critical }
+
+	/// <summary>The icon for an error type; a handler may give its own ErrorIcon.</summary>
+	public class GetErrorIconEventArgs : EventArgs
+	{
+		public GetErrorIconEventArgs(ErrorType errorType) { ErrorType = errorType; }
+		public ErrorType ErrorType { get; }
+		public Image ErrorIcon { get; set; }
+	}
 	public delegate void GetErrorIconEventHandler(object sender, GetErrorIconEventArgs e);
 
 	/// <summary>Only the static hook the form subscribes to; the stand-in never raises it.</summary>

@@ -1,0 +1,9 @@
+// Stands in for Poseidon's session information (IpoAppContext.Info).
+namespace Poseidon.Libs.Base
+{
+	public partial class poAppContextInfo
+	{
+		public string DatabaseAlias { get; set; }
+		public string UserID { get; set; }
+	}
+}
