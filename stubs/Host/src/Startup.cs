@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using Hercules.Libs.Base;
 using Poseidon.Libs.Base;
 using Poseidon.Libs.Base.Config;
 using Poseidon.Libs.Base.Implementations;
@@ -50,6 +51,7 @@ namespace Host
 			{
 				appContext.SetService<IpoDialogs>(dialogs ?? new poDialogs());
 				appContext.SetService<IpoActionsFactory>(new poActionsFactory(appContext));
+				heAppContextServices.Register(appContext);
 
 				if (!db.Services.GetService<IpoDbSchema>().ExistsInDB("POSYS", null))
 					db.ExecuteNonQuery(ReadSchemaScript(), null);

@@ -4,6 +4,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.IO.Compression;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Serialization;
 using Poseidon.Libs.Base.Interfaces;
 
@@ -27,14 +28,20 @@ namespace Poseidon.Libs.Base
 			return value?.Replace('*', '%').Replace('?', '_');
 		}
 
-		/// <summary>XML-serialises obj; compressed wraps the XML in GZip.</summary>
+		/// <summary>
+		/// Serialises obj: a [Serializable] type in binary (it may hold what XML cannot, such as a
+		/// System.Type), any other as XML; compressed wraps the bytes in GZip.
+		/// </summary>
 		public static byte[] Serialize(object obj, bool compressed)
 		{
 			using (var buffer = new MemoryStream())
 			{
 				using (Stream target = compressed ? new GZipStream(buffer, CompressionMode.Compress, true) : (Stream)buffer)
 				{
-					new XmlSerializer(obj.GetType()).Serialize(target, obj);
+					if (obj.GetType().IsSerializable)
+						new BinaryFormatter().Serialize(target, obj);
+					else
+						new XmlSerializer(obj.GetType()).Serialize(target, obj);
 				}
 				return buffer.ToArray();
 			}
@@ -45,6 +52,8 @@ namespace Poseidon.Libs.Base
 			using (var buffer = new MemoryStream(data))
 			using (Stream source = compressed ? new GZipStream(buffer, CompressionMode.Decompress) : (Stream)buffer)
 			{
+				if (typeof(T).IsSerializable)
+					return (T)new BinaryFormatter { Binder = new LoadedAssembliesBinder() }.Deserialize(source);
 				return (T)new XmlSerializer(typeof(T)).Deserialize(source);
 			}
 		}
@@ -55,6 +64,19 @@ namespace Poseidon.Libs.Base
 			object instance = Activator.CreateInstance(type, true);
 			(instance as IpoAppContextInit)?.Init(appContext);
 			return (T)instance;
+		}
+
+		/// <summary>Finds a serialised type among the loaded assemblies (add-ins are loaded from their files).</summary>
+		private class LoadedAssembliesBinder : System.Runtime.Serialization.SerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				string name = new System.Reflection.AssemblyName(assemblyName).Name;
+				foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
+					if (assembly.GetName().Name == name && assembly.GetType(typeName) != null)
+						return assembly.GetType(typeName);
+				return Type.GetType(typeName + ", " + assemblyName);
+			}
 		}
 	}
 }

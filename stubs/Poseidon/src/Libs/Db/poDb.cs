@@ -148,19 +148,23 @@ namespace Poseidon.Libs.Db
 			DataColumn[] key = table.PrimaryKey;
 			if (key.Length == 0)
 				throw new InvalidOperationException("SaveDataSet: the table " + table.TableName + " has no primary key.");
+			// Only the columns the database table has are written (a result set may carry computed ones).
+			var stored = new HashSet<string>(ExecuteResultSet("SELECT * FROM [" + table.TableName + "] WHERE 0 = 1", null).Tables[0].Columns
+				.Cast<DataColumn>().Select(c => c.ColumnName), StringComparer.OrdinalIgnoreCase);
+			List<DataColumn> columns = table.Columns.Cast<DataColumn>().Where(c => stored.Contains(c.ColumnName)).ToList();
 			foreach (DataRow row in changed)
 			{
 				switch (row.RowState)
 				{
 					case DataRowState.Added:
 						var insert = new poInsertQuery(table.TableName);
-						foreach (DataColumn column in table.Columns)
+						foreach (DataColumn column in columns)
 							insert.Terms.Add(new UpdateTerm(column.ColumnName, insert.ParameterValue(row[column])));
 						SqlOmExecuteNonQuery(insert);
 						break;
 					case DataRowState.Modified:
 						var update = new poUpdateQuery(table.TableName);
-						foreach (DataColumn column in table.Columns)
+						foreach (DataColumn column in columns)
 							update.Terms.Add(new UpdateTerm(column.ColumnName, update.ParameterValue(row[column])));
 						foreach (DataColumn column in key)
 							update.WhereClause.Terms.Add(WhereTerm.CreateCompare(SqlExpression.Field(column.ColumnName), update.ParameterValue(row[column, DataRowVersion.Original]), CompareOperator.Equal));

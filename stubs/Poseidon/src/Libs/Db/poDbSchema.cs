@@ -133,7 +133,8 @@ namespace Poseidon.Libs.Db
 				case poSchemaDbFieldType.DateTime:
 					return "DATETIME";
 				case poSchemaDbFieldType.Guid:
-					return "GUID";
+					// Text: the engine keeps its keys as GUID strings (poSys.SequentialGuid) and reads them as strings.
+					return "NVARCHAR(38)";
 				default:
 					return "IMAGE";
 			}

@@ -412,7 +412,7 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
         protected override void SetColumnCaptions()
         {
             base.SetColumnCaptions();
-            Properties.Captions.Add( "ITEMCODE", seCaptions.sItemCode );
+            Properties.Captions[ "ITEMCODE" ] = seCaptions.sItemCode;
             Properties.Captions.Add( "TRANSACTIONDATE", seCaptions.sTransDate );
         }
     }

@@ -14,9 +14,6 @@ namespace seDataTransfer.Obj.Connectivity.Entities
     {
         public sedfItemSerialNumsBase()
         {
-            // The constructor calls the virtual caption setup, so the override here runs before
-            // any code in a further derived constructor body.
-            SetColumnCaptions();
         }
 
         /// <summary>
@@ -90,7 +87,6 @@ namespace seDataTransfer.Obj.Connectivity.Entities
     {
         public sedfItemSizesBase()
         {
-            SetColumnCaptions();
         }
 
         /// <summary>
@@ -135,7 +131,6 @@ namespace seDataTransfer.Obj.Connectivity.Entities
     {
         public sedfBarcodesBase()
         {
-            SetColumnCaptions();
         }
 
         /// <summary>
@@ -288,7 +283,6 @@ namespace seDataTransfer.Obj.Connectivity.Entities
     {
         public sedfChargesBase()
         {
-            SetColumnCaptions();
         }
 
         /// <summary>
@@ -381,7 +375,6 @@ namespace seDataTransfer.Obj.Connectivity.Entities
     {
         public sedfSalesPriceListDatesBase()
         {
-            SetColumnCaptions();
         }
 
         /// <summary>
@@ -460,7 +453,6 @@ namespace seDataTransfer.Obj.Connectivity.Entities
     {
         public sedfItemStockTakingBase()
         {
-            SetColumnCaptions();
         }
 
         /// <summary>
@@ -607,7 +599,6 @@ namespace seDataTransfer.Obj.Connectivity.Entities
     {
         public sedfSuppStockTakingBase()
         {
-            SetColumnCaptions();
         }
 
         /// <summary>
@@ -662,7 +653,6 @@ namespace seDataTransfer.Obj.Connectivity.Entities
     {
         public sedfCustStockTakingBase()
         {
-            SetColumnCaptions();
         }
 
         /// <summary>

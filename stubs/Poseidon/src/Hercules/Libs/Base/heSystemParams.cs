@@ -39,8 +39,8 @@ namespace Hercules.Libs.Base
 
 		public string CurrentCompanyID => poSys.ConvertToStringOrNull(Company?["HEID"]);
 		public string CurrentCompanyName => poSys.ConvertToStringOrNull(Company?["HENAME"]);
-		public int CompanyPriceDecs => poConvert.ToInt32OrZero(Company?["HEPRICEDECS"]);
-		public int CompanyValueDecs => poConvert.ToInt32OrZero(Company?["HEVALUEDECS"]);
+		public int CompanyPriceDecs => poSys.ConvToInt32OrZero(Company?["HEPRICEDECS"]);
+		public int CompanyValueDecs => poSys.ConvToInt32OrZero(Company?["HEVALUEDECS"]);
 
 		public heFiscalYearParams FiscalYear => new heFiscalYearParams(appContext);
 
@@ -50,13 +50,12 @@ namespace Hercules.Libs.Base
 			var query = new poSelectQuery("HEAUTOCODEARRAYS");
 			query.AddColumns("HEAUTOCODE");
 			query.WherePhrase.Terms.Add(WhereTerm.CreateCompare(SqlExpression.Raw("UPPER([HEAUTOCODEARRAYS].[HETABLENAME])"), query.ParameterValue(tableName?.ToUpperInvariant()), CompareOperator.Equal));
-			return poConvert.ToInt32OrZero(appContext.Db.SqlOmExecuteScalar(query)) == 1;
+			return poSys.ConvToInt32OrZero(appContext.Db.SqlOmExecuteScalar(query)) == 1;
 		}
 
-		/// <summary>Forgets what was read, so the next reads see the database's current values.</summary>
+		/// <summary>Forgets cached auto-code settings; IsAutoCodeArray reads the database on each call, so none are kept.</summary>
 		public void ClearAutoCodeArrays()
 		{
-			company = null;
 		}
 
 		public heAgentParams Agent => new heAgentParams { AgentsCodeSetupID = CodeSetup("HEAGENTPARAMS", "HEAGNTCDSTID") };

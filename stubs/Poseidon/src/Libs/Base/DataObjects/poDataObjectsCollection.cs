@@ -41,7 +41,7 @@ namespace Poseidon.Libs.Base.DataObjects
 		{
 			poDataObject item = CreateItem();
 			item.Collection = this;
-			item.Values["ID"] = poConvert.SequentialGuid();
+			item.Values["ID"] = poSys.SequentialGuid();
 			item.DataObjectState = poDataObjectState.Created;
 			return item;
 		}

@@ -1,0 +1,25 @@
+// Stands in for the host's UI framework: namespaces the forms import without using a type from them.
+namespace Hercules.Libs.UI { internal static class NamespaceMarker { } }
+namespace Hercules.Libs.UI.Attributes { internal static class NamespaceMarker { } }
+namespace Hercules.UI.Base { internal static class NamespaceMarker { } }
+namespace Hercules.Win.Forms { internal static class NamespaceMarker { } }
+namespace Hercules.Win.Forms.Standard { internal static class NamespaceMarker { } }
+namespace Hercules.Win.Framework { internal static class NamespaceMarker { } }
+namespace Hercules.Win.Framework.AppImports { internal static class NamespaceMarker { } }
+namespace Hercules.Win.Framework.SystemForms { internal static class NamespaceMarker { } }
+namespace Poseidon.Libs.UI.Resources { internal static class NamespaceMarker { } }
+namespace Poseidon.Win.Controls { internal static class NamespaceMarker { } }
+namespace Poseidon.Win.Controls.Drawing.GlobalResources { internal static class NamespaceMarker { } }
+namespace Poseidon.Win.GlobalForms { internal static class NamespaceMarker { } }
+namespace Poseidon.Win.Framework.WizardBases { internal static class NamespaceMarker { } }
+namespace Poseidon.Win.Framework.Utils { internal static class NamespaceMarker { } }
+namespace Poseidon.Win.Framework.SystemForms { internal static class NamespaceMarker { } }
+namespace Poseidon.Win.Forms.Utils { internal static class NamespaceMarker { } }
+namespace Poseidon.Win.Forms.SystemForms { internal static class NamespaceMarker { } }
+namespace Poseidon.Win.Forms.Standard { internal static class NamespaceMarker { } }
+namespace Poseidon.Win.Forms.Definitions { internal static class NamespaceMarker { } }
+namespace Poseidon.Win.Forms.Defined { internal static class NamespaceMarker { } }
+namespace Poseidon.Libs.Base.Dynamics { internal static class NamespaceMarker { } }
+namespace Poseidon.Libs.Base.MiscHelpers { internal static class NamespaceMarker { } }
+namespace Poseidon.Libs.Base.pp { internal static class NamespaceMarker { } }
+namespace Poseidon.Libs.Base.System { internal static class NamespaceMarker { } }
