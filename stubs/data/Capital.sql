@@ -1,7 +1,8 @@
 -- Builds the sample source database of Capital (sqlite3 dialect): every table and column the Capital
 -- statements of the transfer read, empty where no rows are needed, and a few rows for the company,
 -- countries, currencies, VAT classes, tax offices (held on customers and suppliers), customers, suppliers
--- and items. Read over ODBC (DSN in stubs/data/odbc.ini, driver SQLite3); the statements run as written.
+-- and items. Read over ODBC (DSN in stubs/data/odbc.ini, built with its driver by build-capital.sh); the
+-- statements run as written.
 
 CREATE TABLE PURCHEXPEN (
     paFileIdNo INT,
