@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Host;
+using Poseidon.Libs.Base;
 using Poseidon.Libs.Base.SqlOM;
 using Poseidon.Win.Framework;
 using Xunit;
@@ -72,6 +73,12 @@ namespace seDataTransfer.Tests
 		public override void ShowInformation(string caption, string text)
 		{
 			Messages.Add(caption + ": " + text);
+		}
+
+		public override void ShowActionLogger(poActionLogger logger)
+		{
+			foreach (poActionLoggerItem item in logger.Items)
+				Messages.Add(item.Kind + ": " + item.Message);
 		}
 	}
 }

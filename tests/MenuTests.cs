@@ -40,10 +40,12 @@ namespace seDataTransfer.Tests
 			using (var db = new TempHostDb())
 			using (var session = db.Start())
 			{
-				session.ExplorerMenu.GetMemuItemByName("sedfAtlantisTransfer").PerformClick();
+				var item = session.ExplorerMenu.GetMemuItemByName("sedfAtlantisTransfer");
+				item.Tag = "Hercules;sedfNoSuchTransfer";
+				item.PerformClick();
 
 				string message = Assert.Single(db.Dialogs.Messages);
-				Assert.Contains("Hercules;sedfAtlantisTransfer", message);
+				Assert.Contains("Hercules;sedfNoSuchTransfer", message);
 			}
 		}
 	}

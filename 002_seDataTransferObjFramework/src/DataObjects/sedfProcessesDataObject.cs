@@ -17,7 +17,7 @@ namespace seDataTransfer.Obj.Framework.DataObjects
 			base.Domain = "Hercules";
 
 			// heID is the primary key and carries no default, so every insert must supply it.
-			base.Fields.Add(new poSchemaDbTableField { Name = "heID", FieldType = poSchemaDbFieldType.Int, Required = true });
+			base.Fields.Add(new poSchemaDbTableField { Name = "heID", FieldType = poSchemaDbFieldType.Nvarchar, Required = true, Size = 50 });
 
 			base.Fields.Add(new poSchemaDbTableField { Name = "heSystemType", FieldType = poSchemaDbFieldType.Short, Required = true });
 			// heCompleted and heStep default to 0, so a new row starts as not completed at step 0.
@@ -25,7 +25,7 @@ namespace seDataTransfer.Obj.Framework.DataObjects
 			base.Fields.Add(new poSchemaDbTableField { Name = "heStep", FieldType = poSchemaDbFieldType.Short, Required = true, DefaultValue = 0 });
 
 			base.Fields.Add(new poSchemaDbTableField { Name = "heExtCompId", FieldType = poSchemaDbFieldType.Nvarchar, Required = false, Size = 50 });
-			base.Fields.Add(new poSchemaDbTableField { Name = "heCompId", FieldType = poSchemaDbFieldType.Int, Required = false });
+			base.Fields.Add(new poSchemaDbTableField { Name = "heCompId", FieldType = poSchemaDbFieldType.Nvarchar, Required = false, Size = 50 });
 
 
 			base.Fields.Add(new poSchemaDbTableField { Name = "heStartDate", FieldType = poSchemaDbFieldType.DateTime, Required = false });

@@ -7,6 +7,7 @@ using Poseidon.Libs.Base;
 using Poseidon.Libs.GlobalResources;
 using Poseidon.Libs.UI;
 using Poseidon.Win.Controls.Dev;
+using seDataTransfer.Obj.Connectivity.Atlantis;
 using seDataTransfer.Obj.Connectivity.Base;
 
 namespace seDataTransfer.Win.Connectivity.SystemForms

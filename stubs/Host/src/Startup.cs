@@ -1,6 +1,7 @@
 // Stands in for the Hercules ERP's start-up: opens the host database (created from the host's
-// schema script on first start), loads the add-ins from Apps/Customs, syncs the schema, logs the
-// add-ins in and builds the explorer's menu. Tests call Start to run it without the window.
+// schema script on first start), loads the add-ins from Apps/Customs, registers the services the
+// forms use, syncs the schema, logs the add-ins in and builds the explorer's menu. Tests call Start
+// to run it without the window.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -51,6 +52,8 @@ namespace Host
 			{
 				appContext.SetService<IpoDialogs>(dialogs ?? new poDialogs());
 				appContext.SetService<IpoActionsFactory>(new poActionsFactory(appContext));
+				appContext.SetService<IpoExplorer>(new poExplorerWaitForm());
+				appContext.SetService<IpoFormsFactory>(new poFormsFactory(appContext));
 				heAppContextServices.Register(appContext);
 
 				if (!db.Services.GetService<IpoDbSchema>().ExistsInDB("POSYS", null))

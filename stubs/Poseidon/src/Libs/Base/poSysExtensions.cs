@@ -10,5 +10,9 @@ namespace Poseidon.Libs.Base
 		{
 			return values.Contains(value);
 		}
+
+		public static bool IsNull(this object value) => poSys.IsNull(value);
+
+		public static string ConvertToStringOrNull(this object value) => poSys.ConvertToStringOrNull(value);
 	}
 }

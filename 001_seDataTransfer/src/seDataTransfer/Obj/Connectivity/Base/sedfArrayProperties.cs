@@ -28,6 +28,16 @@ namespace seDataTransfer.Obj.Connectivity.Base
             set { autoCodeEntity = value; }
         }
 
+        /// <summary>
+        /// The domains whose arrays take the auto-code option (cSaveAutoCodeOptions)
+        /// </summary>
+        public System.Collections.Generic.Dictionary<int, string> MasterCodeSetup => Domains;
+
+        /// <summary>
+        /// The array that takes the auto-code option when there are no domains
+        /// </summary>
+        public string Codification => AutoCodeEntity;
+
         #endregion
 
         public sedfArrayProperties()

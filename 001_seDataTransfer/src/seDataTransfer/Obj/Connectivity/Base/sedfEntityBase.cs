@@ -63,6 +63,11 @@ namespace seDataTransfer.Obj.Connectivity.Base
             set => _MapMode = value; 
         }
 
+        /// <summary>
+        /// Errors of a check: each row AutoPerformCheck counts is one
+        /// </summary>
+        public int NumErrors => Properties.RowCount;
+
         void IpoAppContextInit.Init(IpoAppContext appContext)
         {
             AppContext = appContext;

@@ -70,6 +70,23 @@ namespace seDataTransfer.Obj.Connectivity.Base
 
         public bool IsDirty { get; set; }
 
+        /// <summary>
+        /// Every source row has its production record: nothing to map, or all rows mapped.
+        /// </summary>
+        public bool ExistInProd => (poSys.IsNull(ProviderName) && poSys.IsNull(Domains)) || MappedCount >= RowCount;
+
+        /// <summary>
+        /// Nothing is left for the user to map: the rows exist in production or are resolved otherwise than by hand.
+        /// </summary>
+        public bool IsMappedTable => ExistInProd || ResolveDifferences != sedfResolveDifferences.Manual;
+
+        /// <summary>
+        /// Missing records are created in production (AutoResolveChanges).
+        /// </summary>
+        public bool LoadIt => ResolveDifferences == sedfResolveDifferences.Automatically;
+
+        public string ImportTableName => TableName;
+
         public bool StorePylonID { get; set; }
 
         public bool IsFiltered { get; set; }

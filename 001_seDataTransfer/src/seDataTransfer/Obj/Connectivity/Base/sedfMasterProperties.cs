@@ -44,6 +44,11 @@ namespace seDataTransfer.Obj.Connectivity.Base
           set { entityLogic = value; }
         }
 
+        /// <summary>
+        /// SetMasterCodeSetup has what it needs: the code setup field and its logic object
+        /// </summary>
+        public bool ExistEverythingToMap => !poSys.IsNull(CdstField) && !poSys.IsNull(EntityLogic);
+
         #endregion
 
         public sedfMasterProperties()

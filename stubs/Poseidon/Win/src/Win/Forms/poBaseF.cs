@@ -74,8 +74,8 @@ namespace Poseidon.Win.Forms
 		public bool ShowDialog(object owner)
 		{
 			IWin32Window window = owner as IWin32Window;
-			if (window != null) ShowDialog(window);
-			else ShowDialog();
+			if (window != null) base.ShowDialog(window);
+			else base.ShowDialog();
 			return true;
 		}
 

@@ -44,6 +44,16 @@ namespace Hercules.Libs.Base
 
 		public heFiscalYearParams FiscalYear => new heFiscalYearParams(appContext);
 
+		/// <summary>Whether the installation is a Pylon entry edition (POSYS 'Pylon Entry' = 1).</summary>
+		public bool IsPylonEntry
+		{
+			get
+			{
+				var args = new poDbCommandArgs();
+				return poSys.ConvToInt32OrZero(appContext.Db.ExecuteScalar("SELECT POVALINT FROM POSYS WHERE POKEY = " + args.AddValue("Pylon Entry"), args)) == 1;
+			}
+		}
+
 		/// <summary>Whether heAutoCodeArrays gives the array (table name, any case) automatic codes.</summary>
 		public bool IsAutoCodeArray(string tableName)
 		{
@@ -95,10 +105,11 @@ namespace Hercules.Libs.Base
 				+ " AND HESTARTDATE <= " + args.AddValue(date) + " AND HEENDDATE >= " + args.AddValue(date), args));
 		}
 
-		/// <summary>The company's fiscal year of today.</summary>
-		public string GetFiscalYearCurrID(string companyID)
+		/// <summary>The currency of the fiscal year, or null.</summary>
+		public string GetFiscalYearCurrID(string fiscalYearID)
 		{
-			return GetFiscalYearID(companyID, DateTime.Today);
+			var args = new poDbCommandArgs();
+			return poSys.ConvertToStringOrNull(appContext.Db.ExecuteScalar("SELECT HECURRID FROM HEFISCALYEAR WHERE HEID = " + args.AddValue(fiscalYearID), args));
 		}
 	}
 

@@ -8,6 +8,7 @@ namespace Poseidon.Libs.Base.Implementations
 	public partial class poAppContext
 	{
 		public poSchemaApplication SchemaApplication { get; } = new poSchemaApplication();
+		public poSystemParams SystemParams => new poSystemParams(Db);
 
 		public IpoObject CreateObject(string domain, string name)
 		{

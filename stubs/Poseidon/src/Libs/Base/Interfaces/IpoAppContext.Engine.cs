@@ -7,6 +7,7 @@ namespace Poseidon.Libs.Base.Interfaces
 	public partial interface IpoAppContext
 	{
 		poSchemaApplication SchemaApplication { get; }
+		poSystemParams SystemParams { get; }
 
 		/// <summary>The host object (domain, name), e.g. ("Hercules", "Countries").</summary>
 		IpoObject CreateObject(string domain, string name);

@@ -3,6 +3,7 @@
 // (RegisterLookUps) is that class's own select.
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using Poseidon.Libs.Base.Extensibility;
 using Poseidon.Libs.Base.Interfaces;
@@ -69,6 +70,16 @@ namespace Poseidon.Libs.Base.Schema
 			lookUp.TableName = tableName;
 			lookUp.Init();
 			return lookUp;
+		}
+
+		/// <summary>The display field (else heName) of the array's row whose key is value; null when none.</summary>
+		public static object GetDisplayValue(IpoAppContext appContext, string provider, object value)
+		{
+			poDbTableLookUpArray lookUp = Get(appContext, provider);
+			DataTable table = appContext.Db.SqlOmExecuteResultSet(lookUp.SelectQuery()).Tables[0];
+			DataColumn display = table.Columns[lookUp.DisplayField ?? "heName"];
+			DataRow row = table.Rows.Cast<DataRow>().FirstOrDefault(r => Equals(r[lookUp.KeyField], value));
+			return row == null || display == null ? null : row[display];
 		}
 
 		public static poSelectQuery GetQuery(IpoAppContext appContext, string provider)

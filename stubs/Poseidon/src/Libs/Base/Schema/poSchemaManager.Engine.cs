@@ -10,7 +10,7 @@ namespace Poseidon.Libs.Base.Schema
 	public partial class poSchemaManager
 	{
 		/// <summary>An instance of each class whose attribute TAttr the filter keeps, in registry order.</summary>
-		public IEnumerable<TItem> GetItems<TAttr, TItem>(Func<IEnumerable<TAttr>, IEnumerable<TAttr>> filter, IpoAppContext appContext) where TAttr : poRegisterSchemaItemAttribute
+		public List<TItem> GetItems<TAttr, TItem>(Func<IEnumerable<TAttr>, IEnumerable<TAttr>> filter, IpoAppContext appContext) where TAttr : poRegisterSchemaItemAttribute
 		{
 			var registered = GetAttributed<TAttr>();
 			// Attributes compare equal by value, so the kept ones are told apart by reference.
