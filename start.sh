@@ -3,7 +3,8 @@
 # solution, builds the sample databases of stubs/data into a work folder (WORK, default ./work),
 # starts the SQL Server stand-in on a free port (stopped when the host exits), builds Capital's
 # database and points ODBCINI at its DSN, prints what to type into each wizard, then starts the host
-# on <work>/host.db. Under Xvfb: xvfb-run -a ./start.sh
+# on <work>/host.db (a new one with the ERP's look-ups of stubs/data/HostLookups.sql). Under Xvfb:
+# xvfb-run -a ./start.sh
 set -euo pipefail
 cd "$(dirname "$0")"
 work="${WORK:-work}"
@@ -49,5 +50,12 @@ Sample sources for the wizards (Tools > Data Transfer):
   Manager: its source (a 32-bit OLE DB provider) can't be read here.
 
 EOF
+
+# A new host database gets the host's schema and the look-ups an installed ERP holds.
+if [ ! -e "$work/host.db" ]; then
+	sqlite3 -bail "$work/host.db.new" <stubs/Host/HostSchema.sql
+	sqlite3 -bail "$work/host.db.new" <stubs/data/HostLookups.sql
+	mv "$work/host.db.new" "$work/host.db"
+fi
 
 MONO_IOMAP=all mono stubs/Host/bin/Debug/net48/Host.exe "$work/host.db"

@@ -247,6 +247,7 @@ public partial class sedfConnectivityF : poBaseF
         {
             AppContext.GetService<IpoDialogs>().ShowInformation(this.Text, seResources.sMsg00016);
             poWizardControl1.SelectedPage = poRetrieveData;
+            PageCommit(poPrecheckPage, EventArgs.Empty);
         }
     }
 

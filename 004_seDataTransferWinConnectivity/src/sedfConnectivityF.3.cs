@@ -89,6 +89,8 @@ namespace seDataTransfer.Win.Connectivity
             {
                 this.AppContext.GetService<IpoDialogs>().ShowInformation(this.Text, seResources.sMsg00016);
                 this.poWizardControl1.SelectedPage = this.poRetrieveData;
+                // The jump skips the commit of the pre-check page, which retrieves the common data.
+                PageCommit(this.poPrecheckPage, EventArgs.Empty);
                 return true;
             }
 

@@ -253,7 +253,7 @@ namespace seDataTransfer.Win.Connectivity
         /// <param name="e">The <see cref="CellValueChangedEventArgs"/> instance containing the event data.</param>
         private void gridView_CellValueChanged(object sender, CellValueChangedEventArgs e)
         {
-            if (e.Column.FieldName == "HEPYLONNAME" && e.Value != null)
+            if (string.Equals(e.Column.FieldName, "HEPYLONNAME", StringComparison.OrdinalIgnoreCase) && e.Value != null)
             {
                 poGridView gv = LayoutObjectByID<poGridControl>(2).MainView as poGridView;
                 // The display text is stored, not the edit value, so the thesaurus records what

@@ -49,7 +49,10 @@ namespace seDataTransfer.Obj.Connectivity
         protected poActionLogger csAutoResolveChanges(sedfSystemType setup, string name)
         {
             var res = new poActionLogger();
-            var item = poSchemaManager.Instance.GetOrDefault<sedfMigrationItemAttribute, sedfEntityBase>("Hercules", setup.ToString() + "." + name, this.AppContext);
+            // The details form passes the entity's staging table name, not its registered name.
+            var item = poSchemaManager.Instance.GetOrDefault<sedfMigrationItemAttribute, sedfEntityBase>("Hercules", setup.ToString() + "." + name, this.AppContext)
+                ?? poSchemaManager.Instance.GetItems<sedfMigrationItemAttribute, sedfEntityBase>(items => items.Where(p => (sedfSystemType)p.NamedArgs["SystemType"] == setup), this.AppContext)
+                    .FirstOrDefault(p => p.Properties.TableName == name);
             if (poSys.IsNull(item))
                 return res;
             res.Merge(item.AutoResolveChanges());

@@ -28,5 +28,12 @@ namespace seDataTransfer.Obj.Connectivity.Capital
 			base.SetNormalizedColumns();
 			Properties.NormalizeColumns.Add("HEDESCR");
 		}
+
+		// A created transport purpose takes the trading cause's description as its name.
+		protected override void MappingProperties(Poseidon.Libs.Base.DataObjects.poDataObject dtobejct, System.Data.DataRow row)
+		{
+			base.MappingProperties(dtobejct, row);
+			dtobejct.SetValue("Name", poSys.ConvertToStringOrNull(row["HEDESCR"]));
+		}
 	}
 }
