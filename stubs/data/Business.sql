@@ -517,8 +517,9 @@ CREATE VIEW sysobjects AS
 
 INSERT INTO X_App (vrsn) VALUES ('16.5.0.0');
 
--- Sample rows: the company (IDComp 1) and its head office, the use (fiscal) periods of 2023 and
--- 2024 with the ledgers' periods (PrdTp 2), the look-ups the masters refer to, 3 customers and
+-- Sample rows: the company (IDComp 1) and its head office, the use (fiscal) periods of 2023 to
+-- 2026 (the ERP's migration date lies in 2026) with the ledgers' periods of 2023 and 2024
+-- (PrdTp 2), the look-ups the masters refer to, 3 customers and
 -- 2 suppliers (parties with their addresses), 3 items with their retail and wholesale prices.
 -- Dates are stored as 'YYYY-MM-DD HH:MM:SS'.
 
@@ -581,7 +582,9 @@ INSERT INTO I_Warh (IDWarh, cd, Dscr, ours, IDSite, Buy, Sale) VALUES
 
 INSERT INTO AM_Use (DtFrom, DtTo, IDCoin, IDCost) VALUES
 	('2023-01-01 00:00:00', '2023-12-31 00:00:00', 1, 1),
-	('2024-01-01 00:00:00', '2024-12-31 00:00:00', 1, 2);
+	('2024-01-01 00:00:00', '2024-12-31 00:00:00', 1, 2),
+	('2025-01-01 00:00:00', '2025-12-31 00:00:00', 1, 3),
+	('2026-01-01 00:00:00', '2026-12-31 00:00:00', 1, 4);
 
 INSERT INTO SB_Prd (DtFrom, DtTo, PrdTp) VALUES
 	('2023-01-01 00:00:00', '2023-12-31 00:00:00', 2), ('2024-01-01 00:00:00', '2024-12-31 00:00:00', 2);

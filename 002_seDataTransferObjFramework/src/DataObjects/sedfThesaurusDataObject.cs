@@ -15,7 +15,7 @@ namespace seDataTransfer.Obj.Framework.DataObjects
 			base.ShortName = "sedfThsr";
 			base.Domain = "Hercules";
 
-			base.Fields.Add(new poSchemaDbTableField { Name = "heID", FieldType = poSchemaDbFieldType.Int, Required = true });
+			base.Fields.Add(new poSchemaDbTableField { Name = "heID", FieldType = poSchemaDbFieldType.Nvarchar, Required = true, Size = 50 });
 
 			// Both names are capped at 255 characters and required.
 			base.Fields.Add(new poSchemaDbTableField { Name = "heSourceName", FieldType = poSchemaDbFieldType.Nvarchar, Required = true,  Size = 255});

@@ -87,6 +87,9 @@ namespace seDataTransfer.Win.Connectivity.SystemForms
             poTxtPassword.EditValueChanged += poTxtPassword_RetrieveDataChanged;
             poCmbAuth.EditValueChanged += poCmbAuth_RetrieveDataChanged;
             poDateImp.EditValueChanged += poDateImp_RetrieveDataChanged;
+            // The company page is not shown to this system, so the welcome page's migration date is
+            // the date it reads (poDateImp).
+            poDateImpCap.EditValueChanged += (s, e) => poDateImp.EditValue = poDateImpCap.EditValue;
             poImageComboBoxCompanies.EditValueChanged += poImageComboBoxCompanies_RetrieveDataChanged;
             poImageComboBoxCompanies.Properties.SmallImages = imageCollection1;           
         }

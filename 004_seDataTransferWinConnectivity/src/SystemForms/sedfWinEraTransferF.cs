@@ -83,6 +83,9 @@ namespace seDataTransfer.Win.Connectivity.SystemForms
             poTxtPassword.EditValueChanged += poTxtPassword_EditValueChanged;
             poCmbAuth.EditValueChanged += poCmbAuth_EditValueChanged_1;
             poDateImp.EditValueChanged += poDateImp_EditValueChanged;
+            // The company page is not shown to this system, so the welcome page's migration date is
+            // the date it reads (poDateImp).
+            poDateImpCap.EditValueChanged += (s, e) => poDateImp.EditValue = poDateImpCap.EditValue;
             poImageComboBoxCompanies.EditValueChanged += poImageComboBoxCompanies_EditValueChanged;
             poImageComboBoxCompanies.Properties.SmallImages = imageCollection1;
 

@@ -2,6 +2,7 @@
 // into SQLite SQL (thin, token-based). What it covers: N'..', [dbo]./schema prefixes in FROM/JOIN,
 // WITH (NOLOCK), ISNULL, LEFT/RIGHT, CONVERT, CAST(.. AS DATETIME/DATE), DATEADD/DATEDIFF,
 // TOP n (to LIMIT, also in subqueries), '+' in a chain that holds a string literal (to ||),
+// text compared with a whole number (compared as numbers),
 // OBJECT_ID, sys.databases. The functions they turn into are in SqlFunctions.cs.
 // Not covered: CROSS/OUTER APPLY, FOR XML PATH, DECLARE/EXEC, '+' between two text columns.
 using System;
@@ -144,11 +145,18 @@ namespace SqlServerStandIn
 				else if (w == "CAST" && call) CastDate(t, i, n);
 				else if (w == "OBJECT_ID" && call) ObjectId(t, i, n);
 				else if (w == "TOP" && (At(t, Prev(t, i), "SELECT") || At(t, Prev(t, i), "DISTINCT"))) Top(t, i, n, limits);
+				else if (t[i].K == TK.Num && t[i].T.IndexOf('.') < 0 && Compared(t, Prev(t, i))) t[i].T = "CAST(" + t[i].T + " AS INTEGER)";
 			}
 			Concat(t);
 			foreach (var l in limits) l.Key.T = " LIMIT " + l.Value + " " + l.Key.T;
 			return Join(t, 0, t.Count);
 		}
+
+		/// <summary>
+		/// A comparison operator at i. SQL Server compares text with a whole number as numbers; a
+		/// literal CAST to INTEGER has integer affinity, so SQLite then compares the other side as a number too.
+		/// </summary>
+		static bool Compared(List<Tok> t, int i) => At(t, i, "=") || At(t, i, "<") || At(t, i, ">") || At(t, i, "<=") || At(t, i, ">=") || At(t, i, "<>") || At(t, i, "!=");
 
 		/// <summary>A table name after FROM/JOIN: keeps the last part of a.b.c; sys.x becomes the stand-in's sys_x.</summary>
 		static void TableName(List<Tok> t, int i)

@@ -915,7 +915,7 @@ namespace seDataTransfer.Obj.Connectivity
                 {
                     dbAlias = poDataCenter.Instance.GetService<poDatabasesAliasesDCService>(this.AppContext).Get(this.AppContext.Info.DatabaseAlias);
                 }
-                var catAliasServerSetting = Convert.ToString(new OleDbConnectionStringBuilder(dbAlias.ConnectionString)["Data Source"]);
+                var catAliasServerSetting = Convert.ToString(new System.Data.Common.DbConnectionStringBuilder { ConnectionString = dbAlias.ConnectionString }["Data Source"]);
                 bool hostNameChanged = (hostName.Equals(catAliasServerSetting, StringComparison.InvariantCultureIgnoreCase));
 
                 var query = new poSelectQuery("poSys");

@@ -10,6 +10,13 @@ namespace seDataTransfer.Obj.Connectivity.Business
     [sedfMigrationItem("Hercules", sedfSystemType.Business, nameof(sedfAttributeGroupsItem))]
     public class sedfAttributeGroupsItem : sedfAttributeGroupsItemBase
     {
+        public override void Init()
+        {
+            base.Init();
+            // A system row the user cannot map: its group is created when missing.
+            Properties.ResolveDifferences = sedfResolveDifferences.Automatically;
+        }
+
         protected override string GetStatement()
         {
             return @"Select 

@@ -19,6 +19,7 @@ namespace seDataTransfer.Obj.Connectivity.WinEra
             // The column aliases must match the names the base class reads, because only the FROM
             // table is specific to this source.
             return @"SELECT HEMIGRKEY
+                                 ,HEMIGRKEY AS HECOMPANYBRANCHESID
                                  ,HECODE
                                  ,HENAME
                                  ,HEPRIMARY

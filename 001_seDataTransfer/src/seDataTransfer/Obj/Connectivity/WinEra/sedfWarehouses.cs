@@ -28,6 +28,7 @@ public class sedfWarehouses : sedfStockSpaceBase
                                  ,HECODE
                                  ,HENAME
                                  ,HECMBRID
+                                 ,HECMBRID AS HECOMPANYBRANCHID
                                  ,HECMBRNAME
                                  ,HEACCPREFIX01
                            FROM PL_warehouses";

@@ -1,0 +1,158 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraWizard;
+using Poseidon.Libs.Base;
+using Poseidon.Win.Forms;
+using seDataTransfer.Obj.Connectivity.Base;
+using Xunit;
+using static seDataTransfer.Tests.CapitalFixture;
+
+namespace seDataTransfer.Tests
+{
+	/// <summary>Import from Business from the host's menu, as a new user runs it.</summary>
+	[Collection("Host")]
+	public class BusinessTransferTests
+	{
+		[Fact]
+		public void TheBusinessPathLeavesTheSampleInTheErp()
+		{
+			var showValidationError = WizardControl.ShowValidationError;
+			WizardControl.ShowValidationError = (w, text, icon) => { };
+			using (var f = new SqlSourceWizardFixture())
+			try
+			{
+				f.ErpLookUps();
+				Form form = f.OpenWizard("Business");
+				var wizard = Field<WizardControl>(form, "poWizardControl1");
+				Field<BaseEdit>(form, "poDateImpCap").EditValue = new DateTime(2026, 6, 30);
+				// The welcome page carries Business's extra button.
+				var reports = Field<WizardButton>(form, "CustomButton");
+				Assert.True(reports.Visible);
+				Assert.Equal(Text("sImportFinancialDataReports"), reports.Text);
+
+				// Windows authentication: the database list's connection ends in its error, not a crash, and
+				// Next keeps the page.
+				Assert.NotEmpty(f.ListDatabasesWithWindowsLogin(form));
+				Assert.False(wizard.PerformNext());
+				Assert.NotEmpty(wizard.LastValidationError);
+
+				// Another system's database is refused by Business's own check (am_base).
+				Assert.Equal(new[] { "Atlantis", "Business", "Control", "WinEra" }, f.Connect(form, "Atlantis"));
+				Assert.False(wizard.PerformNext());
+				Assert.Equal(Text("sInvalidBuisinessDatabase"), wizard.LastValidationError);
+
+				// A Business database older than 16.3.0.0 is refused.
+				f.Source("Business", "UPDATE X_App SET Vrsn = '16.2.0.0'");
+				f.Connect(form, "Business");
+				Assert.False(wizard.PerformNext());
+				Assert.Equal(Text("sInvalidBusinessDatabaseVersion"), wizard.LastValidationError);
+				f.Source("Business", "UPDATE X_App SET Vrsn = '16.5.0.0'");
+
+				// The sample passes its checks and its common data are staged.
+				f.Connect(form, "Business");
+				Assert.True(wizard.PerformNext(), wizard.LastValidationError);
+				Assert.Equal(1L, f.Long("SELECT COUNT(*) FROM SEDFPROCESSES WHERE HECOMPLETED = 0"));
+				Assert.Equal("poRetrieveData", wizard.SelectedPage.Name);
+				Assert.True(wizard.PerformNext());
+				Assert.Equal("poCommonDtPage", wizard.SelectedPage.Name);
+				Assert.Empty(f.Dialogs.Messages.Where(m => m.StartsWith("Error")));
+				Assert.Equal(4L, f.Rows("SEDFCOUNTRIES"));
+				Assert.Equal(2L, f.Rows("SEDFCURRENCIES"));
+				Assert.Equal(3L, f.Rows("SEDFVATCLASSES"));
+				Assert.Equal(3L, f.Rows("SEDFTAXOFFICEREPLACEMENTS"));
+				Assert.Equal(4L, f.Long("SELECT COUNT(*) FROM SEDFCOUNTRIES WHERE HEPYLONNAME IS NOT NULL"));
+
+				// Masters, app imports and Finish: the sample's customers, suppliers and items are in the ERP,
+				// the company set-up took the source's company, no staging table is left, the process is complete.
+				Assert.Equal(3, f.RunToEnd(form));
+				Assert.Equal(3L, f.Rows("HECUSTOMERS"));
+				Assert.Equal(2L, f.Rows("HESUPPLIERS"));
+				Assert.Equal(3L, f.Rows("HEITEMS"));
+				Assert.Equal("ΔΟΚΙΜΑΣΤΙΚΗ ΕΜΠΟΡΙΚΗ Α.Ε.", f.Scalar("SELECT HENAME FROM HECOMPANIES"));
+				Assert.Equal("", f.StagingTablesLeft());
+				Assert.Equal(1L, f.Rows("SEDFPROCESSES WHERE HECOMPLETED = 1"));
+			}
+			finally
+			{
+				WizardControl.ShowValidationError = showValidationError;
+			}
+		}
+
+		[Theory]
+		[InlineData("Atlantis")]
+		[InlineData("Business")]
+		[InlineData("WinEra")]
+		[InlineData("Control")]
+		public void AWizardClosedAfterTheCommonDataResumesThereWithItsConnection(string system)
+		{
+			var showValidationError = WizardControl.ShowValidationError;
+			WizardControl.ShowValidationError = (w, text, icon) => { };
+			using (var f = new SqlSourceWizardFixture())
+			try
+			{
+				Form form = f.OpenWizard(system);
+				var wizard = Field<WizardControl>(form, "poWizardControl1");
+				Field<BaseEdit>(form, "poDateImpCap").EditValue = new DateTime(2026, 6, 30);
+				f.Connect(form, system);
+				if (system == "Atlantis")
+				{
+					Assert.True(wizard.PerformNext(), wizard.LastValidationError);
+					Field<BaseEdit>(form, "poDateFrom").EditValue = new DateTime(2026, 1, 1);
+				}
+				Assert.True(wizard.PerformNext(), wizard.LastValidationError);
+				Assert.True(wizard.PerformNext());
+				Assert.Equal("poCommonDtPage", wizard.SelectedPage.Name);
+				Assert.True(wizard.PerformCancel());
+
+				f.Dialogs.Messages.Clear();
+				form = f.OpenWizard(system);
+				Assert.Equal(f.Server, Field<BaseEdit>(form, "poTxtServerName").EditValue);
+				Assert.Equal("sa", Field<BaseEdit>(form, "poTxtUserName").EditValue);
+				Assert.Equal(system, Field<BaseEdit>(form, "poCmbDb").EditValue);
+				if (system == "Business")
+				{
+					// One source company: the process is offered for resume and reopens on its step.
+					Assert.Equal("? " + Text("sProccessFoundCaption") + ": " + string.Format(Text("sProccessFoundText"), "Company", "30/06/2026"), f.Dialogs.Messages.First());
+					Assert.Equal("poCommonDtPage", Field<WizardControl>(form, "poWizardControl1").SelectedPage.Name);
+					var common = (List<sedfArrayProperties>)((BindingSource)((poBaseF)form).BindingSources["bsCommonEntities"]).DataSource;
+					Assert.Equal(4, common.Single(e => e.TableName == "SEDFCOUNTRIES").RowCount);
+				}
+				else
+				{
+					// Sources of several companies (the process keeps the source company): as the shared
+					// ResolveMigrationProcessBase does for a fresh form (no company chosen yet), the
+					// wizard reopens on its first page with the saved connection, and the company of the
+					// earlier process is marked (image 0) in the company list.
+					Assert.Empty(f.Dialogs.Messages);
+					Assert.Equal("poWelcomePage", Field<WizardControl>(form, "poWizardControl1").SelectedPage.Name);
+					Assert.Equal(0, Assert.Single(Field<ImageComboBoxEdit>(form, "poImageComboBoxCompanies").Properties.Items.Cast<DevExpress.XtraEditors.Controls.ImageComboBoxItem>()).ImageIndex);
+				}
+				form.Close();
+			}
+			finally
+			{
+				WizardControl.ShowValidationError = showValidationError;
+			}
+		}
+
+		[Fact]
+		public void TheExtraButtonImportsTheReportsPointedAtTheSource()
+		{
+			using (var f = new SqlSourceWizardFixture())
+			{
+				Form form = f.OpenWizard("Business");
+				f.Connect(form, "Business");
+				Field<WizardButton>(form, "CustomButton").PerformClick();
+
+				Assert.Equal("i " + form.Text + ": " + Text("sCustomReportsMigrationSuccess"), Assert.Single(f.Dialogs.Messages));
+				var definition = poSys.Deserialize<poCustomReportDefinition>((byte[])f.Scalar("SELECT PODATA FROM POCUSTOMREPORTS"), true);
+				Assert.Equal("SELECT cd, Dscr FROM [" + f.Server + "].Business.dbo.F_Company", definition.Tables[0].SQL);
+				form.Close();
+			}
+		}
+	}
+
+}
