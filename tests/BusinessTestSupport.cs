@@ -131,33 +131,19 @@ namespace seDataTransfer.Tests
 		/// </summary>
 		public string[] MapByHand(Form form, params string[] targets)
 		{
-			var commonView = Field<DevExpress.XtraGrid.Views.Grid.GridView>(form, "GViewCommon");
 			var common = (System.Collections.Generic.List<seDataTransfer.Obj.Connectivity.Base.sedfArrayProperties>)((BindingSource)((poBaseF)form).BindingSources["bsCommonEntities"]).DataSource;
 			var mapped = new System.Collections.Generic.List<string>();
 			foreach (var entity in common.Where(e => !e.IsMappedTable).ToList())
 			{
 				string target = targets.Select(t => t.Split(':')).Where(t => t[0] == entity.TableName).Select(t => t[1]).FirstOrDefault();
-				Forms.Answers["sedfEntityDetailsF"] = d =>
+				Forms.Details(form, entity.TableName, (view, column, lookUp) =>
 				{
-					var details = (Hercules.Win.Forms.Defined.heDefinedBaseF)d;
-					var view = (DevExpress.XtraGrid.Views.Grid.GridView)details.LayoutObjectByID<DevExpress.XtraGrid.GridControl>(2).MainView;
-					var column = view.Columns.First(c => c.FieldName.ToUpperInvariant() == "HEPYLONNAME");
-					var lookUp = (DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit)column.ColumnEdit;
 					var rows = ((System.Data.DataTable)lookUp.DataSource).Rows.Cast<System.Data.DataRow>();
-					object value = (rows.FirstOrDefault(r => r[lookUp.DisplayMember].ToString() == target) ?? rows.First())[lookUp.ValueMember];
-					for (int row = 0; row < view.RowCount; row++)
-						if (view.GetRowCellValue(row, column) == null || view.GetRowCellValue(row, column) is DBNull)
-							view.SetRowCellValue(row, column, value);
-					details.FormMenu.PerformClick(details.FormMenu.Items.Single(i => i.Kind == Poseidon.Libs.UI.Schema.poFormMenuItemKind.SaveAndClose));
-				};
-				int handle = Enumerable.Range(0, commonView.RowCount).Where(r => ((seDataTransfer.Obj.Connectivity.Base.sedfArrayProperties)commonView.GetRow(r)).TableName == entity.TableName).DefaultIfEmpty(-1).Single();
-				if (handle < 0)
-					throw new InvalidOperationException(entity.TableName + " is unmapped but not shown.");
-				if (!commonView.PerformButtonClick(handle, Field<DevExpress.XtraGrid.Columns.GridColumn>(form, "poGridColumn2")))
-					throw new InvalidOperationException("The details of " + entity.TableName + " did not open.");
+					AnsweringForms.FillUnmapped(view, column, (rows.FirstOrDefault(r => r[lookUp.DisplayMember].ToString() == target) ?? rows.First())[lookUp.ValueMember]);
+					return Poseidon.Libs.UI.Schema.poFormMenuItemKind.SaveAndClose;
+				});
 				mapped.Add(entity.TableName);
 			}
-			Forms.Answers.Remove("sedfEntityDetailsF");
 			return mapped.ToArray();
 		}
 

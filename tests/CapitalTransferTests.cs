@@ -82,13 +82,12 @@ namespace seDataTransfer.Tests
 				Assert.True(wizard.PerformNext());
 				Assert.Equal("poCommonDtPage", wizard.SelectedPage.Name);
 				var common = (List<sedfArrayProperties>)((BindingSource)((poBaseF)form).BindingSources["bsCommonEntities"]).DataSource;
-				var commonView = Field<GridView>(form, "GViewCommon");
 				Assert.Equal(2, common.Single(e => e.TableName == "SEDFCOUNTRIES").MappedCount);
 				Assert.Contains(common, e => e.TableName == "SEDFCURRENCIES" && e.RowCount == 2);
 
 				// 4. Entity details: the rows no look-up name matched are mapped by hand.
-				MapByHand(f, form, commonView, "SEDFVATCLASSES", "ΦΠΑ 24%");
-				MapByHand(f, form, commonView, "SEDFTAXOFFICEREPLACEMENTS", "Α΄ ΑΘΗΝΩΝ");
+				MapByHand(f, form, "SEDFVATCLASSES", "ΦΠΑ 24%");
+				MapByHand(f, form, "SEDFTAXOFFICEREPLACEMENTS", "Α΄ ΑΘΗΝΩΝ");
 				Assert.Equal(3, common.Single(e => e.TableName == "SEDFVATCLASSES").MappedCount);
 				Assert.Equal(0L, f.Long("SELECT COUNT(*) FROM SEDFVATCLASSES WHERE HEPYLONNAME IS NULL"));
 				Assert.All(common, e => Assert.True(e.IsMappedTable, e.TableName));
@@ -175,11 +174,10 @@ namespace seDataTransfer.Tests
 				Field<CheckEdit>(form, "poChkBoxSkipChecks").Checked = true;
 				Assert.True(wizard.PerformNext(), wizard.LastValidationError);
 				Assert.True(wizard.PerformNext());
-				var commonView = Field<GridView>(form, "GViewCommon");
 				var common = (List<sedfArrayProperties>)((BindingSource)((poBaseF)form).BindingSources["bsCommonEntities"]).DataSource;
 
 				// Save: the target chosen through the look-up is written and becomes a thesaurus entry.
-				Details(f, form, commonView, "SEDFCOUNTRIES", (view, column, lookUp) =>
+				f.Forms.Details(form, "SEDFCOUNTRIES", (view, column, lookUp) =>
 				{
 					int row = Enumerable.Range(0, view.RowCount).Single(r => (string)view.GetRowCellValue(r, "HECOUNTNAME") == "ΕΛΛΑΔΑ");
 					view.SetRowCellValue(row, column, LookUpValue(lookUp, "Greece"));
@@ -202,13 +200,13 @@ namespace seDataTransfer.Tests
 				// Create missing: the transport purpose the retrieval created is gone from the ERP and the
 				// user cleared its mapping; Create missing creates it again and maps every row.
 				f.Scalar("DELETE FROM HETRANSPORTPURPOSES");
-				Details(f, form, commonView, "SEDFTRANSPORTPURPOSES", (view, column, lookUp) =>
+				f.Forms.Details(form, "SEDFTRANSPORTPURPOSES", (view, column, lookUp) =>
 				{
 					view.SetRowCellValue(0, column, DBNull.Value);
 					return poFormMenuItemKind.SaveAndClose;
 				});
 				Assert.Equal(0, common.Single(e => e.TableName == "SEDFTRANSPORTPURPOSES").MappedCount);
-				Details(f, form, commonView, "SEDFTRANSPORTPURPOSES", (view, column, lookUp) => poFormMenuItemKind.Submit);
+				f.Forms.Details(form, "SEDFTRANSPORTPURPOSES", (view, column, lookUp) => poFormMenuItemKind.Submit);
 				Assert.Equal(1L, f.Long("SELECT COUNT(*) FROM HETRANSPORTPURPOSES WHERE HENAME = 'ΠΩΛΗΣΗ'"));
 				Assert.Equal(0L, f.Long("SELECT COUNT(*) FROM SEDFTRANSPORTPURPOSES WHERE HEPYLONNAME IS NULL"));
 				Assert.Equal(1, common.Single(e => e.TableName == "SEDFTRANSPORTPURPOSES").MappedCount);
@@ -217,13 +215,11 @@ namespace seDataTransfer.Tests
 		}
 
 		/// <summary>Gives each unmapped row of a common entity the look-up value shown as target, through its details.</summary>
-		static void MapByHand(CapitalFixture f, Form form, GridView commonView, string table, string target)
+		static void MapByHand(CapitalFixture f, Form form, string table, string target)
 		{
-			Details(f, form, commonView, table, (view, column, lookUp) =>
+			f.Forms.Details(form, table, (view, column, lookUp) =>
 			{
-				for (int row = 0; row < view.RowCount; row++)
-					if (view.GetRowCellValue(row, column) == null || view.GetRowCellValue(row, column) is DBNull)
-						view.SetRowCellValue(row, column, LookUpValue(lookUp, target));
+				AnsweringForms.FillUnmapped(view, column, LookUpValue(lookUp, target));
 				return poFormMenuItemKind.SaveAndClose;
 			});
 		}
@@ -231,23 +227,6 @@ namespace seDataTransfer.Tests
 		static object LookUpValue(RepositoryItemLookUpEdit lookUp, string display)
 		{
 			return ((DataTable)lookUp.DataSource).Rows.Cast<DataRow>().First(r => r[lookUp.DisplayMember].ToString() == display)[lookUp.ValueMember];
-		}
-
-		/// <summary>Opens the details of a common entity from its row's button, edits its rows and clicks the menu item edit returns (then closes).</summary>
-		static void Details(CapitalFixture f, Form form, GridView commonView, string table, Func<GridView, GridColumn, RepositoryItemLookUpEdit, poFormMenuItemKind> edit)
-		{
-			f.Forms.Answers["sedfEntityDetailsF"] = d =>
-			{
-				var details = (heDefinedBaseF)d;
-				var view = (GridView)details.LayoutObjectByID<GridControl>(2).MainView;
-				var column = view.Columns.First(c => c.FieldName.ToUpperInvariant() == "HEPYLONNAME");
-				poFormMenuItemKind kind = edit(view, column, (RepositoryItemLookUpEdit)column.ColumnEdit);
-				details.FormMenu.PerformClick(details.FormMenu.Items.Single(i => i.Kind == kind));
-				if (!d.IsDisposed && d.Visible)
-					d.Close();
-			};
-			int handle = Enumerable.Range(0, commonView.RowCount).Single(r => ((sedfArrayProperties)commonView.GetRow(r)).TableName == table);
-			Assert.True(commonView.PerformButtonClick(handle, Field<GridColumn>(form, "poGridColumn2")));
 		}
 	}
 }
