@@ -28,7 +28,7 @@ namespace Poseidon.Win.Controls.Complex
 			AddButton("Prev", "<", NavigatorButtonType.Prev, bs => bs.MovePrevious());
 			AddButton("Next", ">", NavigatorButtonType.Next, bs => bs.MoveNext());
 			AddButton("Last", ">|", NavigatorButtonType.Last, bs => bs.MoveLast());
-			AddButton("Add", "+", NavigatorButtonType.Append, bs => bs.AddNew());
+			AddButton("Add", "+", NavigatorButtonType.Append, bs => bs.Position = bs.IndexOf(bs.AddNew()));
 			AddButton("Delete", "-", NavigatorButtonType.Remove, bs => { if (bs.Count > 0) bs.RemoveCurrent(); });
 			Controls.Add(customPanel);
 		}
