@@ -129,6 +129,11 @@ namespace seDataTransfer.Tests
 					Assert.Empty(f.Dialogs.Messages);
 					Assert.Equal("poWelcomePage", Field<WizardControl>(form, "poWizardControl1").SelectedPage.Name);
 					Assert.Equal(0, Assert.Single(Field<ImageComboBoxEdit>(form, "poImageComboBoxCompanies").Properties.Items.Cast<DevExpress.XtraEditors.Controls.ImageComboBoxItem>()).ImageIndex);
+					// The user goes on from there with that company, through its pages to the common data.
+					wizard = Field<WizardControl>(form, "poWizardControl1");
+					for (int page = 0; page < 3 && wizard.SelectedPage.Name != "poCommonDtPage"; page++)
+						Assert.True(wizard.PerformNext(), wizard.LastValidationError);
+					Assert.Equal("poCommonDtPage", wizard.SelectedPage.Name);
 				}
 				form.Close();
 			}
