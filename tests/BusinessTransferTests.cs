@@ -109,6 +109,7 @@ namespace seDataTransfer.Tests
 
 				f.Dialogs.Messages.Clear();
 				form = f.OpenWizard(system);
+				wizard = Field<WizardControl>(form, "poWizardControl1");
 				Assert.Equal(f.Server, Field<BaseEdit>(form, "poTxtServerName").EditValue);
 				Assert.Equal("sa", Field<BaseEdit>(form, "poTxtUserName").EditValue);
 				Assert.Equal(system, Field<BaseEdit>(form, "poCmbDb").EditValue);
@@ -116,7 +117,7 @@ namespace seDataTransfer.Tests
 				{
 					// One source company: the process is offered for resume and reopens on its step.
 					Assert.Equal("? " + Text("sProccessFoundCaption") + ": " + string.Format(Text("sProccessFoundText"), "Company", "30/06/2026"), f.Dialogs.Messages.First());
-					Assert.Equal("poCommonDtPage", Field<WizardControl>(form, "poWizardControl1").SelectedPage.Name);
+					Assert.Equal("poCommonDtPage", wizard.SelectedPage.Name);
 					var common = (List<sedfArrayProperties>)((BindingSource)((poBaseF)form).BindingSources["bsCommonEntities"]).DataSource;
 					Assert.Equal(4, common.Single(e => e.TableName == "SEDFCOUNTRIES").RowCount);
 				}
@@ -127,10 +128,9 @@ namespace seDataTransfer.Tests
 					// wizard reopens on its first page with the saved connection, and the company of the
 					// earlier process is marked (image 0) in the company list.
 					Assert.Empty(f.Dialogs.Messages);
-					Assert.Equal("poWelcomePage", Field<WizardControl>(form, "poWizardControl1").SelectedPage.Name);
+					Assert.Equal("poWelcomePage", wizard.SelectedPage.Name);
 					Assert.Equal(0, Assert.Single(Field<ImageComboBoxEdit>(form, "poImageComboBoxCompanies").Properties.Items.Cast<DevExpress.XtraEditors.Controls.ImageComboBoxItem>()).ImageIndex);
 					// The user goes on from there with that company, through its pages to the common data.
-					wizard = Field<WizardControl>(form, "poWizardControl1");
 					for (int page = 0; page < 3 && wizard.SelectedPage.Name != "poCommonDtPage"; page++)
 						Assert.True(wizard.PerformNext(), wizard.LastValidationError);
 					Assert.Equal("poCommonDtPage", wizard.SelectedPage.Name);

@@ -87,7 +87,6 @@ namespace seDataTransfer.Tests
 			{
 				foreach (Form form in Forms.Created.Where(f => !f.IsDisposed))
 					form.Dispose();
-				Form?.Dispose();
 				Session.Dispose();
 				Db.Dispose();
 				Directory.Delete(folder, true);
