@@ -1,9 +1,10 @@
 #!/bin/bash
 # Starts the host (the ERP explorer) with the add-in and the sample sources of its wizards: builds the
 # solution, builds the sample databases of stubs/data into a work folder (WORK, default ./work),
-# starts the SQL Server stand-in on a free port (stopped when the host exits), builds Capital's
-# database and points ODBCINI at its DSN, prints what to type into each wizard, then starts the host
-# on <work>/host.db (a new one with the ERP's look-ups of stubs/data/HostLookups.sql). Under Xvfb:
+# starts the SQL Server stand-in on the port it took for that folder before while it is free, else
+# on a free one (stopped when the host exits), builds Capital's database and points ODBCINI at its
+# DSN, prints what to type into each wizard, then starts the host on <work>/host.db (a new one with
+# the ERP's look-ups of stubs/data/HostLookups.sql). Under Xvfb:
 # xvfb-run -a ./start.sh
 set -euo pipefail
 cd "$(dirname "$0")"
@@ -23,7 +24,18 @@ for s in Atlantis Business WinEra Control; do
 	fi
 done
 
-port="$(python3 -c 'import socket; s = socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')"
+# The port is kept for the work folder (the wizards save the server with its port) and taken
+# again while it is free.
+port="$(python3 -c '
+import socket, sys
+s = socket.socket()
+s.setsockopt(socket.SOL_SOCKET, socket.SO_REUSEADDR, 1)
+try:
+	s.bind(("127.0.0.1", int(sys.argv[1])))
+except (ValueError, OSError):
+	s.bind(("127.0.0.1", 0))
+print(s.getsockname()[1])' "$(cat "$work/sqlserver.port" 2>/dev/null || true)")"
+echo "$port" >"$work/sqlserver.port"
 mono stubs/SqlServer/bin/Debug/net48/SqlServer.exe "$port" "$work" >"$work/sqlserver.log" 2>&1 &
 server=$!
 trap 'kill $server 2>/dev/null || true' EXIT
@@ -39,7 +51,7 @@ export ODBCINI="$work/capital/odbc.ini"
 
 cat <<EOF
 
-Sample sources for the wizards (Tools > Data Transfer):
+Sample sources for the wizards (Tools > Transferir Dados):
   Atlantis, Business, WinEra, Control (SQL Server stand-in, log: $work/sqlserver.log)
     Server:          127.0.0.1,$port
     Authentication:  MS SQL Server

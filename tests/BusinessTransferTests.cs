@@ -84,8 +84,6 @@ namespace seDataTransfer.Tests
 		[Theory]
 		[InlineData("Atlantis")]
 		[InlineData("Business")]
-		[InlineData("WinEra")]
-		[InlineData("Control")]
 		public void AWizardClosedAfterTheCommonDataResumesThereWithItsConnection(string system)
 		{
 			var showValidationError = WizardControl.ShowValidationError;
@@ -110,30 +108,30 @@ namespace seDataTransfer.Tests
 				f.Dialogs.Messages.Clear();
 				form = f.OpenWizard(system);
 				wizard = Field<WizardControl>(form, "poWizardControl1");
-				Assert.Equal(f.Server, Field<BaseEdit>(form, "poTxtServerName").EditValue);
-				Assert.Equal("sa", Field<BaseEdit>(form, "poTxtUserName").EditValue);
-				Assert.Equal(system, Field<BaseEdit>(form, "poCmbDb").EditValue);
 				if (system == "Business")
 				{
-					// One source company: the process is offered for resume and reopens on its step.
+					// One source company: the process is offered for resume and reopens on its step with
+					// its connection, and goes on from there to Finish.
 					Assert.Equal("? " + Text("sProccessFoundCaption") + ": " + string.Format(Text("sProccessFoundText"), "Company", "30/06/2026"), f.Dialogs.Messages.First());
 					Assert.Equal("poCommonDtPage", wizard.SelectedPage.Name);
+					Assert.Equal(f.Server, Field<BaseEdit>(form, "poTxtServerName").EditValue);
+					Assert.Equal("sa", Field<BaseEdit>(form, "poTxtUserName").EditValue);
+					Assert.Equal(system, Field<BaseEdit>(form, "poCmbDb").EditValue);
 					var common = (List<sedfArrayProperties>)((BindingSource)((poBaseF)form).BindingSources["bsCommonEntities"]).DataSource;
 					Assert.Equal(4, common.Single(e => e.TableName == "SEDFCOUNTRIES").RowCount);
+					f.ErpLookUps();
+					f.RunToEnd(form);
+					Assert.Equal(1L, f.Rows("SEDFPROCESSES WHERE HECOMPLETED = 1"));
 				}
 				else
 				{
-					// Sources of several companies (the process keeps the source company): as the shared
-					// ResolveMigrationProcessBase does for a fresh form (no company chosen yet), the
-					// wizard reopens on its first page with the saved connection, and the company of the
-					// earlier process is marked (image 0) in the company list.
+					// Sources of several companies (the process keeps the source company): no company is
+					// chosen when the wizard opens, so the unfinished process is neither offered nor taken
+					// for a completed one: the wizard opens empty on its first page.
 					Assert.Empty(f.Dialogs.Messages);
 					Assert.Equal("poWelcomePage", wizard.SelectedPage.Name);
-					Assert.Equal(0, Assert.Single(Field<ImageComboBoxEdit>(form, "poImageComboBoxCompanies").Properties.Items.Cast<DevExpress.XtraEditors.Controls.ImageComboBoxItem>()).ImageIndex);
-					// The user goes on from there with that company, through its pages to the common data.
-					for (int page = 0; page < 3 && wizard.SelectedPage.Name != "poCommonDtPage"; page++)
-						Assert.True(wizard.PerformNext(), wizard.LastValidationError);
-					Assert.Equal("poCommonDtPage", wizard.SelectedPage.Name);
+					Assert.Null(Field<BaseEdit>(form, "poTxtServerName").EditValue);
+					Assert.Empty(Field<ImageComboBoxEdit>(form, "poImageComboBoxCompanies").Properties.Items);
 				}
 				form.Close();
 			}

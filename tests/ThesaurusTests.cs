@@ -116,11 +116,19 @@ namespace seDataTransfer.Tests
 			}
 		}
 
+		/// <summary>The button captioned with the text of 004's seResources of that name (else that text), clicked.</summary>
+		static void Click(Control dialog, string caption)
+		{
+			caption = CapitalFixture.Text(caption) ?? caption;
+			Button button = dialog.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<Button>().Single(b => b.Text == caption);
+			button.PerformClick();
+		}
+
 		[Theory]
-		[InlineData(poDialogRes.drYes, "ΑΘΗΝΑ=Αθήνα,Βόλος=ΒΟΛΟΣ,Πάτρα=PATRA")]
-		[InlineData(poDialogRes.drNo, "Αθήνα=ΑΘΗΝΑ,Βόλος=ΒΟΛΟΣ,Πάτρα=PATRA,Πάτρα=ΠΑΤΡΑ")]
-		[InlineData(poDialogRes.drCancel, "Αθήνα=ΑΘΗΝΑ,Πάτρα=ΠΑΤΡΑ")]
-		public void ImportReplacesOrMergesAsAnswered(poDialogRes answer, string expected)
+		[InlineData("sReplace", "ΑΘΗΝΑ=Αθήνα,Βόλος=ΒΟΛΟΣ,Πάτρα=PATRA")]
+		[InlineData("sMerge", "Αθήνα=ΑΘΗΝΑ,Βόλος=ΒΟΛΟΣ,Πάτρα=PATRA,Πάτρα=ΠΑΤΡΑ")]
+		[InlineData("Cancel", "Αθήνα=ΑΘΗΝΑ,Πάτρα=ΠΑΤΡΑ")]
+		public void ImportReplacesOrMergesByTheButtonsCaption(string caption, string expected)
 		{
 			using (var s = new Screen(1000, "Αθήνα", "ΑΘΗΝΑ", "Πάτρα", "ΠΑΤΡΑ"))
 			{
@@ -128,7 +136,7 @@ namespace seDataTransfer.Tests
 				System.IO.File.WriteAllText(file, "<NewDataSet><SEDFTHESAURUS><HESOURCENAME>Πάτρα</HESOURCENAME><HETARGETNAME>PATRA</HETARGETNAME></SEDFTHESAURUS>"
 					+ "<SEDFTHESAURUS><HESOURCENAME>Βόλος</HESOURCENAME><HETARGETNAME>ΒΟΛΟΣ</HETARGETNAME></SEDFTHESAURUS>"
 					+ "<SEDFTHESAURUS><HESOURCENAME>ΑΘΗΝΑ</HESOURCENAME><HETARGETNAME>Αθήνα</HETARGETNAME></SEDFTHESAURUS></NewDataSet>");
-				s.Forms.Answers["poQuestionExtraF"] = q => ((poQuestionExtraF)q).Answer(answer);
+				s.Forms.Answers["poQuestionExtraF"] = q => Click(((poQuestionExtraF)q).MainPanel, caption);
 
 				s.Click(poFormMenuItemKind.fmCustom, file);
 

@@ -45,11 +45,12 @@ public partial class sedfConnectivityF : poBaseF
             .CallObjectProxyMethod<DataSet>("Hercules", "sedfDataTransfer", "sGetSedfProcesses").Tables[0];
         if (heSys.Count(dt) > 0)
         {
-            // A run matches only when both the current company and the selected external company
-            // agree.
+            // An unfinished run matches only when both the current company and the selected external
+            // company agree.
             var dr = dt.AsEnumerable().Where(x
                     => string.Equals(x.Field<string>("HECOMPID"), AppContext.GetService<heSystemParams>().CurrentCompanyID) &&
-                       string.Equals(x.Field<string>("HEEXTCOMPID"), ExtCompanyID)).
+                       string.Equals(x.Field<string>("HEEXTCOMPID"), ExtCompanyID) &&
+                       x.Field<short>("HECOMPLETED") != 1).
                 FirstOrDefault();
             if (dr != null)
             {
@@ -138,7 +139,7 @@ public partial class sedfConnectivityF : poBaseF
             }
             else
             {
-                if (dt.AsEnumerable().Any(x
+                if (dt.AsEnumerable().Where(IsForeignSystemCompleted).Any(x
                             =>
                             string.Equals(x.Field<string>("HECOMPID"), AppContext.GetService<heSystemParams>().CurrentCompanyID) &&
                             string.Equals(x.Field<string>("HEEXTCOMPID"), ExtCompanyID)))
@@ -150,10 +151,10 @@ public partial class sedfConnectivityF : poBaseF
                     }
                 }
 
-                // Every run of the current company adds its external company to
-                // CompletedExtCompanies. When there are several, TransferSetup and the dates come
+                // Every completed run of this system in the current company adds its external company
+                // to CompletedExtCompanies. When there are several, TransferSetup and the dates come
                 // from the last row read.
-                foreach (var item in dt.AsEnumerable().Where(x => string.Equals(x.Field<string>("HECOMPID"), AppContext.GetService<heSystemParams>().CurrentCompanyID)))
+                foreach (var item in dt.AsEnumerable().Where(IsCompletedForCurrentCompany))
                 {
                     CompletedExtCompanies.Add(poSys.ConvertToStringOrEmpty(item["HEEXTCOMPID"]));
                     ResumeProcess = true;
@@ -162,7 +163,7 @@ public partial class sedfConnectivityF : poBaseF
                     EndDate = poSys.ConvertToDateOrMinVal(item["HEENDDATE"]);
                 }
 
-                dr = dt.AsEnumerable().Where(x => string.Equals(x.Field<string>("HECOMPID"), AppContext.GetService<heSystemParams>().CurrentCompanyID))
+                dr = dt.AsEnumerable().Where(IsTargetApp).Where(x => string.Equals(x.Field<string>("HECOMPID"), AppContext.GetService<heSystemParams>().CurrentCompanyID))
                     .FirstOrDefault(x => string.Equals(x.Field<string>("HEEXTCOMPID"), ExtCompanyID));
                 if (dr != null)
                 {

@@ -307,8 +307,8 @@ namespace seDataTransfer.Win.Connectivity
 
                 poDialogRes res = askMergeOrReplaceThesaurus(seResources.sImportThesaurus
                                                            , seResources.sThesaurusMerge
-                                                           , seResources.sMerge
-                                                           , seResources.sReplace);
+                                                           , seResources.sReplace
+                                                           , seResources.sMerge);
 
                 // Cancel, or a dialog closed without a result, leaves the thesaurus unchanged.
                 if (res == poDialogRes.drCancel)

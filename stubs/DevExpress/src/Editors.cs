@@ -59,9 +59,10 @@ namespace DevExpress.XtraEditors
 		protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); Invalidate(); }
 	}
 
+	/// <summary>A label that sizes itself to its text.</summary>
 	public class LabelControl : Label
 	{
-		public LabelControl() { Appearance.Changed += (s, e) => Appearance.ApplyTo(this); }
+		public LabelControl() { AutoSize = true; Appearance.Changed += (s, e) => Appearance.ApplyTo(this); }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public IStyleController StyleController { get; set; }
 	}
@@ -242,16 +243,20 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
-	/// <summary>A drop-down list of ImageComboBoxItems; EditValue is the chosen item's Value (kept as boxed).</summary>
+	/// <summary>
+	/// A drop-down list of ImageComboBoxItems, each drawn with its image of SmallImages before its
+	/// text; EditValue is the chosen item's Value (kept as boxed).
+	/// </summary>
 	public class ImageComboBoxEdit : ButtonEdit
 	{
-		protected readonly ComboBox ComboBox = new ComboBox { Dock = DockStyle.Fill, DropDownStyle = ComboBoxStyle.DropDownList };
+		protected readonly ComboBox ComboBox = new ComboBox { Dock = DockStyle.Fill, DropDownStyle = ComboBoxStyle.DropDownList, DrawMode = DrawMode.OwnerDrawFixed };
 
 		public ImageComboBoxEdit()
 		{
 			TextBox.Visible = false;
 			Controls.Add(ComboBox);
 			ComboBox.BringToFront();
+			ComboBox.DrawItem += DrawItem;
 			ComboBox.SelectedIndexChanged += (s, e) =>
 			{
 				if (!Syncing && ComboBox.SelectedIndex >= 0 && ComboBox.SelectedIndex < Properties.Items.Count)
@@ -278,6 +283,21 @@ namespace DevExpress.XtraEditors
 		{
 			get { return Properties.Items.GetItem(EditValue); }
 			set { ImageComboBoxItem i = value as ImageComboBoxItem; ChangeEditValue(i != null ? i.Value : null); }
+		}
+
+		void DrawItem(object sender, DrawItemEventArgs e)
+		{
+			e.DrawBackground();
+			if (e.Index < 0 || e.Index >= Properties.Items.Count) return;
+			ImageComboBoxItem item = Properties.Items[e.Index];
+			ImageCollection images = Properties.SmallImages as ImageCollection;
+			int x = e.Bounds.X + 2;
+			if (images != null && item.ImageIndex >= 0 && item.ImageIndex < images.Images.Count)
+			{
+				e.Graphics.DrawImage(images.Images[item.ImageIndex], new Rectangle(x, e.Bounds.Y + (e.Bounds.Height - 16) / 2, 16, 16));
+				x += 20;
+			}
+			TextRenderer.DrawText(e.Graphics, item.ToString(), e.Font, new Rectangle(x, e.Bounds.Y, e.Bounds.Right - x, e.Bounds.Height), e.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
 		}
 
 		protected override void UpdateDisplay()

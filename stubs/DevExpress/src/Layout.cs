@@ -76,7 +76,11 @@ namespace DevExpress.XtraLayout
 		public bool AllowItemSkinning { get; set; } = true;
 	}
 
-	/// <summary>Places each item's control at the item's rectangle, scaled to the control's size.</summary>
+	/// <summary>
+	/// Places each item's control at the item's rectangle, scaled to the control's size. Items tile
+	/// as in DevExpress: an item that a widened item to its left would overlap starts at that item's
+	/// right edge.
+	/// </summary>
 	public class LayoutControl : Control, ISupportInitialize, IStyleController
 	{
 		LayoutControlGroup root;
@@ -89,15 +93,24 @@ namespace DevExpress.XtraLayout
 		{
 			base.OnLayout(e);
 			if (root == null) return;
-			List<LayoutControlItem> items = Flatten(root).ToList();
+			List<LayoutControlItem> items = Flatten(root).OrderBy(i => i.Location.X).ToList();
 			if (items.Count == 0) return;
-			int w = Math.Max(1, items.Max(i => i.Location.X + i.Size.Width));
-			int h = Math.Max(1, items.Max(i => i.Location.Y + i.Size.Height));
+			var bounds = new Dictionary<LayoutControlItem, Rectangle>();
+			foreach (LayoutControlItem i in items)
+			{
+				Rectangle r = new Rectangle(i.Location, i.Size);
+				foreach (Rectangle left in bounds.Values)
+					if (left.X < r.X && left.Right > r.X && left.Top < r.Bottom && r.Top < left.Bottom) r.X = left.Right;
+				bounds[i] = r;
+			}
+			int w = Math.Max(1, bounds.Values.Max(r => r.Right));
+			int h = Math.Max(1, bounds.Values.Max(r => r.Bottom));
 			double sx = (double)ClientSize.Width / w, sy = (double)ClientSize.Height / h;
 			foreach (LayoutControlItem i in items)
 			{
 				if (i.Control == null) continue;
-				i.Control.Bounds = new Rectangle((int)(i.Location.X * sx), (int)(i.Location.Y * sy), (int)(i.Size.Width * sx), (int)(i.Size.Height * sy));
+				Rectangle r = bounds[i];
+				i.Control.Bounds = new Rectangle((int)(r.X * sx), (int)(r.Y * sy), (int)(r.Width * sx), (int)(r.Height * sy));
 			}
 		}
 

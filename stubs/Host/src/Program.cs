@@ -1,7 +1,9 @@
 // Stands in for the Hercules ERP program: starts the host on its database (first argument, else
 // HOST_DB, else host.db beside the program) and shows the explorer.
 using System;
+using System.Threading;
 using System.Windows.Forms;
+using Poseidon.Libs.UI.Interfaces;
 
 namespace Host
 {
@@ -25,9 +27,32 @@ namespace Host
 			{
 				foreach (string error in session.SyncErrors)
 					Console.Error.WriteLine("sync: " + error);
-				Application.Run(new poExplorerF(session.ExplorerMenu));
+				Run(session);
 			}
 			return 0;
+		}
+
+		/// <summary>
+		/// Shows the explorer until it is closed. An exception out of a screen's event handler is shown
+		/// in the host's error dialog and the host goes on, as on Windows.
+		/// </summary>
+		public static void Run(HostSession session)
+		{
+			var explorer = new poExplorerF(session.ExplorerMenu);
+			ThreadExceptionEventHandler showError = (s, e) =>
+			{
+				Console.Error.WriteLine(e.Exception);
+				session.AppContext.GetService<IpoDialogs>().ShowError(explorer.Text, e.Exception.Message);
+			};
+			Application.ThreadException += showError;
+			try
+			{
+				Application.Run(explorer);
+			}
+			finally
+			{
+				Application.ThreadException -= showError;
+			}
 		}
 	}
 }
