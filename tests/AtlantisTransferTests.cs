@@ -68,12 +68,7 @@ namespace seDataTransfer.Tests
 				// Masters, app imports and Finish: the sample's customers, suppliers and items are in the ERP,
 				// the company set-up took the source's company, no staging table is left, the process is complete.
 				Assert.Equal(3, f.RunToEnd(form));
-				Assert.Equal(3L, f.Rows("HECUSTOMERS"));
-				Assert.Equal(2L, f.Rows("HESUPPLIERS"));
-				Assert.Equal(3L, f.Rows("HEITEMS"));
-				Assert.Equal("ΔΟΚΙΜΑΣΤΙΚΗ ΕΜΠΟΡΙΚΗ Α.Ε.", f.Scalar("SELECT HENAME FROM HECOMPANIES"));
-				Assert.Equal("", f.StagingTablesLeft());
-				Assert.Equal(1L, f.Rows("SEDFPROCESSES WHERE HECOMPLETED = 1"));
+				f.AssertTheSampleIsInTheErp("ΔΟΚΙΜΑΣΤΙΚΗ ΕΜΠΟΡΙΚΗ Α.Ε.");
 			}
 			finally
 			{

@@ -6,6 +6,7 @@ using Host;
 using Poseidon.Libs.Base.Interfaces;
 using Poseidon.Win.Forms;
 using Poseidon.Win.Framework;
+using Xunit;
 using static seDataTransfer.Tests.CapitalFixture;
 
 namespace seDataTransfer.Tests
@@ -170,6 +171,20 @@ namespace seDataTransfer.Tests
 		{
 			if (!moved || wizard.SelectedPage.Name != page)
 				throw new InvalidOperationException("Not on " + page + " but on " + wizard.SelectedPage.Name + ": " + wizard.LastValidationError);
+		}
+
+		/// <summary>
+		/// After Finish: the sample's customers, suppliers and items are in the ERP, the company is named
+		/// as given, no staging table is left and the one process is complete.
+		/// </summary>
+		public void AssertTheSampleIsInTheErp(string company)
+		{
+			Assert.Equal(3L, Rows("HECUSTOMERS"));
+			Assert.Equal(2L, Rows("HESUPPLIERS"));
+			Assert.Equal(3L, Rows("HEITEMS"));
+			Assert.Equal(company, Scalar("SELECT HENAME FROM HECOMPANIES"));
+			Assert.Equal("", StagingTablesLeft());
+			Assert.Equal(1L, Rows("SEDFPROCESSES WHERE HECOMPLETED = 1"));
 		}
 
 		/// <summary>Staging tables left in the host database.</summary>

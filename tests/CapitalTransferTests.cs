@@ -132,15 +132,8 @@ namespace seDataTransfer.Tests
 		{
 			using (var f = new CapitalFixture())
 			{
-				Form form = f.OpenWizard();
-				var wizard = Field<WizardControl>(form, "poWizardControl1");
-				Field<BaseEdit>(form, "poTxtDatasource").EditValue = "Capital";
-				Field<BaseEdit>(form, "poDateImpCap").EditValue = new DateTime(2026, 6, 30);
-				Field<CheckEdit>(form, "poChkBoxSkipChecks").Checked = true;
-				Assert.True(wizard.PerformNext(), wizard.LastValidationError);
-				Assert.True(wizard.PerformNext());
-				Assert.Equal("poCommonDtPage", wizard.SelectedPage.Name);
-				Assert.True(wizard.PerformCancel());
+				Form form = f.OpenWizardAtCommonData();
+				Assert.True(Field<WizardControl>(form, "poWizardControl1").PerformCancel());
 
 				f.Dialogs.Messages.Clear();
 				form = f.OpenWizard();
@@ -167,13 +160,7 @@ namespace seDataTransfer.Tests
 				f.Source("INSERT INTO TRADINGCAUSE VALUES (1, 'ΠΩΛΗΣΗ')");
 				f.Scalar("INSERT INTO HECOUNTRIES (HEID, HECODE, HENAME) VALUES ('G', 'GR', 'Greece'), ('C1', 'CY', 'Cyprus'), ('C2', 'CY2', 'Kypros')");
 				f.Scalar("INSERT INTO SEDFTHESAURUS (HEID, HESOURCENAME, HETARGETNAME) VALUES ('T1', 'ΚΥΠΡΟΣ', 'Cyprus'), ('T2', 'ΚΥΠΡΟΣ', 'Kypros')");
-				Form form = f.OpenWizard();
-				var wizard = Field<WizardControl>(form, "poWizardControl1");
-				Field<BaseEdit>(form, "poTxtDatasource").EditValue = "Capital";
-				Field<BaseEdit>(form, "poDateImpCap").EditValue = new DateTime(2026, 6, 30);
-				Field<CheckEdit>(form, "poChkBoxSkipChecks").Checked = true;
-				Assert.True(wizard.PerformNext(), wizard.LastValidationError);
-				Assert.True(wizard.PerformNext());
+				Form form = f.OpenWizardAtCommonData();
 				var common = (List<sedfArrayProperties>)((BindingSource)((poBaseF)form).BindingSources["bsCommonEntities"]).DataSource;
 
 				// Save: the target chosen through the look-up is written and becomes a thesaurus entry.

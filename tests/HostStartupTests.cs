@@ -47,13 +47,14 @@ namespace seDataTransfer.Tests
 				// Capital's Check Connection without a data source throws its log's error out of the click.
 				Form wizard = f.OpenWizard();
 				var check = CapitalFixture.Field<Control>(wizard, "poSimpleButton1");
+				var dsn = CapitalFixture.Field<BaseEdit>(wizard, "poTxtDatasource");
 				EventHandler user = (s, e) =>
 				{
 					if (f.Dialogs.Messages.Count == 0)
 						PostClick(check);
-					else if (f.Dialogs.Messages.Count == 1 && CapitalFixture.Field<BaseEdit>(wizard, "poTxtDatasource").EditValue == null)
+					else if (f.Dialogs.Messages.Count == 1 && dsn.EditValue == null)
 					{
-						CapitalFixture.Field<BaseEdit>(wizard, "poTxtDatasource").EditValue = "Capital";
+						dsn.EditValue = "Capital";
 						PostClick(check);
 					}
 					else if (f.Dialogs.Messages.Count == 2)
