@@ -330,8 +330,8 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
             // and joins them with UNION ALL. The last slot gets no trailing UNION ALL. Example:
             // with numsizes = 3, the SIZE1, SIZE2 and SIZE3 columns of each SIZELIST row become up
             // to three rows. Their SIZECODE values are '000001', '000002' and '000003', and
-            // SIZEPOS is 1, 2 and 3. If numsizes is null or 0, the loop never runs and the
-            // generated text is not a valid query. The outer filter drops slots whose SIZEn is
+            // SIZEPOS is 1, 2 and 3. If numsizes is null or 0, the loop never runs and an empty
+            // inner select is used instead, so no rows come back. The outer filter drops slots whose SIZEn is
             // null. A blank name is replaced by CHAR(45) so that the row is still migrated with a
             // non-empty name. @CompanyId is passed on through sp_executesql because the dynamic
             // text runs in its own scope and cannot see the outer parameter.
@@ -352,6 +352,7 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
                 END )
                 SET  @START=@START+1
                 END
+                if (@START = 1) select @SQL = @SQL + 'SELECT NULL HECODEID,NULL HEDESCR,NULL HESIZENAME,NULL SIZECODE,NULL SIZEPOS WHERE 1=0'
                 select @SQL = @SQL + ' ) SIZES WHERE HESIZENAME IS NOT NULL' 
                 exec sys.sp_executesql @SQL, N'@CompanyId nvarchar(max)', @CompanyId";
         }
