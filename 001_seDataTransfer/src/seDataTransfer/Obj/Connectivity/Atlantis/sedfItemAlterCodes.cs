@@ -43,8 +43,8 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
                 from material mtr
                 where 
                 comid = @CompanyId and
-                subcode2 <> factorycode and
-                subcode2 <> subcode1 and 
+                (factorycode is null or subcode2 <> factorycode) and
+                (subcode1 is null or subcode2 <> subcode1) and 
                 subcode2 <> code and
                 not exists(select substitutecode from substitute where substitutecode = mtr.subcode2 )";
         }
