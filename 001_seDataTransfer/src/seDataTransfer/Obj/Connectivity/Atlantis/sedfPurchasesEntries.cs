@@ -333,7 +333,7 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
                 ( ftr.ftrdate >= @dateFrom and ftr.ftrdate <= @dateTo ) and
                  ftr.[source] = 6 and
                 (ftr.approved = 1 and ftr.iscancelled = 0  and ftr.ftridcancelling is null) and
-                (supdoctype.tnacode not in (103,106,108,109,110,116,117,118,119,121,122)) and
+                (supdoctype.tnacode is null or supdoctype.tnacode not in (103,106,108,109,110,116,117,118,119,121,122)) and
                 not exists(
                 select 
                   fintransform .destid
