@@ -29,14 +29,13 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
         public override poActionLogger AutoResolveChanges()
         {
             poActionLogger result = new poActionLogger();
-            // -1 stays the limit on the server, so any branch with warehouses trips the count
-            // check below.
+            // -1 stays on the server, where no limit is read, and the count check below is skipped.
             int maxWrhsCnt = -1;
             if (!AppContext.IsServer)
                 maxWrhsCnt = AppContext.GetService<IheFacilities>().GetMaxWarehouses();
             var qry = new Poseidon.Libs.Base.SqlOM.poSelectQuery("sedfStockSpace", "wrhs");
             Reeb.SqlOM.FromTerm oldClasses = Reeb.SqlOM.FromTerm.Table("sedfCompanyBranches", "brnch");
-            qry.FromClause.Join(Reeb.SqlOM.JoinType.Left,qry.BaseTable, oldClasses, "HECODE", "HECODE");
+            qry.FromClause.Join(Reeb.SqlOM.JoinType.Left,qry.BaseTable, oldClasses, "HEBRANCHNAME", "HENAME");
             // Only unmapped warehouses with a name are created; the left join to the staged
             // branches supplies the branch each store was mapped to.
             qry.WherePhrase.Terms.Add(Reeb.SqlOM.WhereTerm.CreateIsNull(Reeb.SqlOM.SqlExpression.Field("HEPYLONNAME",qry.BaseTable)));
@@ -97,7 +96,7 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
                 {
                     // The limit is checked after adding, so if any branch exceeds it nothing is
                     // saved and the staged rows stay unmapped.
-                    if(branch.CompWarehouses.Count()>maxWrhsCnt)
+                    if(maxWrhsCnt>=0&&branch.CompWarehouses.Count()>maxWrhsCnt)
                     {
                         result.AddWarning(string.Format(seResources.sMsg0006, maxWrhsCnt));
                         result.AddWarning(string.Format(seResources.sMsg0007, maxWrhsCnt));
