@@ -50,7 +50,7 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
                 ,'Έδρα Διευθ.Αποστολής' branchdescr
                 ,sup.district2  district
                 ,null email
-                ,sup.fpastatus, " + (Db.ExistsInDB("sup", "taxfreeid") ? "sup.taxfreeid" : "null") + @" AS taxfreeid 
+                ,sup.fpastatus, " + (Db.ExistsInDB("supplier", "taxfreeid") ? "sup.taxfreeid" : "null") + @" AS taxfreeid 
                 ,sup.fax2  faxnumber
                 ,sup.phone21 phone1
                 ,sup.phone22 phone2
@@ -89,7 +89,7 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
                 ,supaddr.descr branchdescr
                 ,supaddr.district
                 ,supaddr.email
-                ,supaddr.fpastatus, " + (Db.ExistsInDB("supaddr", "taxfreeid") ? "supaddr.taxfreeid" : "null") + @" AS taxfreeid 
+                ,supaddr.fpastatus, " + (Db.ExistsInDB("suppaddress", "taxfreeid") ? "supaddr.taxfreeid" : "null") + @" AS taxfreeid 
                 ,supaddr.faxnumber
                 ,supaddr.phone1
                 ,supaddr.phone2
