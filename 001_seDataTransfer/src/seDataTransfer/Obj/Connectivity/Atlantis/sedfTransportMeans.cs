@@ -72,12 +72,13 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
                 from transportation
                 left join
                 (
-                select distinct storetrade.trsid,customer.id customerid ,supplier.id supplierid
+                select storetrade.trsid,min(customer.id) customerid ,min(supplier.id) supplierid
                 from storetrade
                 left join fintrade on (storetrade.ftrid = fintrade.id  )
                 left join customer on (fintrade.cusid = customer.id )
                 left join supplier on (fintrade.supid = supplier.id )
                 where storetrade.trsid is not null
+                group by storetrade.trsid
                 ) traderinfo on ( transportation.codeid=traderinfo.trsid )
                 where comid = @CompanyId";
             return comp;
