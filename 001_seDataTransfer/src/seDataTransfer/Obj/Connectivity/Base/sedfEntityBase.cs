@@ -218,14 +218,19 @@ namespace seDataTransfer.Obj.Connectivity.Base
                     mainQuery.GroupByTerms.Add(new GroupByTerm("HEPYLONNAME"));
                     mainQuery.GroupByTerms.Add(new GroupByTerm("HEMAPTYPE"));
                     mainQuery.GroupByTerms.Add(new GroupByTerm(mapColumn, subFrom));
-                    // The HAVING count of one keeps only source rows that match exactly one target
-                    // value, so no row is auto-mapped when the choice is ambiguous.
+                    // The HAVING count of one, with the removal below of source rows returned more
+                    // than once, keeps only source rows that match exactly one target value, so no
+                    // row is auto-mapped when the choice is ambiguous.
                     mainQuery.HavingPhrase.Terms.Add(WhereTerm.CreateCompare(SqlExpression.Function(SqlAggregationFunction.Count, SqlExpression.Field("heID", mainQuery.BaseTable)), mainQuery.ParameterValue(1), CompareOperator.Equal)); // που αντιστοιχούν σε ένα pylon name μόνο
 
                     var dsResult = AppContext.Db.SqlOmExecuteResultSet(mainQuery);
 
                     if (dsResult != null && dsResult.Tables.Count > 0 && dsResult.Tables[0].Rows.Count > 0)
                     {
+                        foreach (var dupRow in dsResult.Tables[0].AsEnumerable().GroupBy(r => Convert.ToString(r["heID"])).Where(g => g.Count() > 1).SelectMany(g => g).ToList())
+                        {
+                            dsResult.Tables[0].Rows.Remove(dupRow);
+                        }
                         // update datasource for row count
                         Properties.MappedCount += dsResult.Tables[0].Rows.Count;
                         // SaveDataSet writes rows back by table name and primary key. Without
@@ -406,6 +411,10 @@ namespace seDataTransfer.Obj.Connectivity.Base
                     // The row is updated in memory and saved with the dataset after the objects
                     // are saved.
                     dtEnumerator.Current["HEPYLONNAME"] = Properties.StorePylonID ? optPo.GetValue("ID") : dtEnumerator.Current[Properties.EntityMapping.Item1];
+                    if(isTreeInstance)
+                    {
+                        MapTreeChildren(moveDs, po, Convert.ToString(optPo.GetValue("ID"))!, Convert.ToInt32(dtEnumerator.Current["HETREESID"]));
+                    }
                 } else
                 {
                     optPo = po.BaseNew();
@@ -446,7 +455,7 @@ namespace seDataTransfer.Obj.Connectivity.Base
         private void MapTreeChildren(DataSet moveDs, poDataObjectsCollection optCol, string parentID, int ctrl)
         {
             // A child belongs to the current node when its HEPARENTID equals the parent row's
-            // HETREESID. Recursion continues below each child that is newly created.
+            // HETREESID. Recursion continues below each child.
             using var dtEnumerator = moveDs.Tables[0].AsEnumerable().Where(x => !poSys.IsNull(x.Field<int?>("HEPARENTID")) && x.Field<int?>("HEPARENTID").Equals(Convert.ToInt32(ctrl))).ToList().GetEnumerator();
             while (dtEnumerator.MoveNext())
             {
@@ -456,6 +465,7 @@ namespace seDataTransfer.Obj.Connectivity.Base
                 if (poSys.IsNull(optPo) == false)
                 {
                     dtEnumerator.Current["HEPYLONNAME"] = Properties.StorePylonID ? optPo.GetValue("ID") : dtEnumerator.Current[Properties.EntityMapping.Item1];
+                    MapTreeChildren(moveDs, optCol, Convert.ToString(optPo.GetValue("ID"))!, Convert.ToInt32(dtEnumerator.Current["HETREESID"]));
                 }
                 else
                 {
