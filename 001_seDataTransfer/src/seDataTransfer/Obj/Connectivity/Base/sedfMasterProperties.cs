@@ -96,6 +96,8 @@ namespace seDataTransfer.Obj.Connectivity.Base
                 {
                     companyData = dataObjectsCollection.DataObjects[0];
                 }
+                if (companyData == null)
+                    return;
                 if (clearCode)
                 {
                     companyData.SetValue(cdstProperty, null);
