@@ -138,7 +138,7 @@ namespace seDataTransfer.Obj.Connectivity.Business
 						JOIN SB_Hd sbhd
 							ON xl.IDInit = sbhd.IDDoc
 						JOIN AM_Base bs
-							ON xl.IDDoc = bs.IDDoc
+							ON xl.IDInit = bs.IDDoc
 						JOIN AM_DcTp dctp
 							ON bs.IDDcTp = dctp.IDDcTp
 						WHERE hd.IDDoc = xl.IDDoc
