@@ -94,7 +94,7 @@ namespace seDataTransfer.Obj.Connectivity.Business
                 }
                 else
                 {
-                    string parentInnerCode = row.Table.AsEnumerable().Where(p => (poSys.ConvertToStringOrNull(p.Field<object>("HETREESID")) == poSys.ConvertToStringOrNull(row["HEPARENTID"]) && poSys.IsNull(p.Field<object>("HEPARENTID")) == true)).Select(p => p.Field<string>("HECODE")).FirstOrDefault();
+                    string parentInnerCode = row.Table.AsEnumerable().Where(p => (poSys.ConvertToStringOrNull(p.Field<object>("HETREESID")) == poSys.ConvertToStringOrNull(row["HEPARENTID"]) && poSys.IsNull(p.Field<object>("HEPARENTID")) == true && Convert.ToInt16(p.Field<object>("HEDOMAIN")) == Convert.ToInt16(row["HEDOMAIN"]))).Select(p => p.Field<string>("HECODE")).FirstOrDefault();
                     dtobejct.SetValue("InnerCode", poSys.ConvertToStringOrNull(string.Format("{0}{1}", parentInnerCode, row["HECODE"])));
                 }
             }
