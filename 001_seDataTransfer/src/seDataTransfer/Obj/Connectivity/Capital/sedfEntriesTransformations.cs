@@ -33,7 +33,7 @@ namespace seDataTransfer.Obj.Connectivity.Capital
 				,trfSourcePos  hesourcedentid
 				,trfDestFile hedestfiletype
 				,trfDestPos hedestdentid
-				, coalesce(VMAST1d.sdDocum, VMAST2s.sodocum, bMAST1d.pdDocum,bMAST2d.podocum) destdoccode
+				, coalesce(VMAST1d.sdDocum, VMAST2d.sodocum, bMAST1d.pdDocum,bMAST2d.podocum) destdoccode
 				,trfRecKind  hetransformationkind
 				,CASE trfRecKind 
 				WHEN 1 THEN 3
@@ -45,11 +45,11 @@ namespace seDataTransfer.Obj.Connectivity.Capital
 				left join vmast1 VMAST1s on vmast1s.sdfileid = trfSourcePos and trfSourceFile=12
 				left join vmast1 VMAST1d on vmast1d.sdfileid = trfDestPos and trfDestFile=12
 				left join vmast2 VMAST2s on vmast2s.sofileid = trfSourcePos and trfSourceFile=13
-				left join vmast2 VMAST2d on vmast2d.sofileid = trfDestPos and trfDestFile=12
+				left join vmast2 VMAST2d on vmast2d.sofileid = trfDestPos and trfDestFile=13
 				left join bmast1 bMAST1s on bmast1s.pdfileid = trfSourcePos and trfSourceFile=14
 				left join bmast1 bMAST1d on bmast1d.pdfileid = trfDestPos and trfDestFile=14
 				left join BMAST2 bMAST2s on bMAST2s .pofileid = trfSourcePos and trfSourceFile=15
-				left join BMAST2 bMAST2d on bmast2d.pofileid = trfDestPos and trfDestFile=14";
+				left join BMAST2 bMAST2d on bmast2d.pofileid = trfDestPos and trfDestFile=15";
 		}
 	}
 }
