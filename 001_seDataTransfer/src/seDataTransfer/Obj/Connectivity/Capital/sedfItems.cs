@@ -225,21 +225,21 @@ namespace seDataTransfer.Obj.Connectivity.Capital
             Properties.NormalizeColumns.Add("HECOLORDCR07");
             Properties.NormalizeColumns.Add("HECOLORDCR08");
             Properties.NormalizeColumns.Add("HECOLORDCR09");
-            Properties.NormalizeColumns.Add("HECOLORDCR010");
-            Properties.NormalizeColumns.Add("HECOLORDCR011");
-            Properties.NormalizeColumns.Add("HECOLORDCR012");
-            Properties.NormalizeColumns.Add("HECOLORDCR013");
-            Properties.NormalizeColumns.Add("HECOLORDCR014");
-            Properties.NormalizeColumns.Add("HECOLORDCR015");
-            Properties.NormalizeColumns.Add("HECOLORDCR016");
-            Properties.NormalizeColumns.Add("HECOLORDCR017");
-            Properties.NormalizeColumns.Add("HECOLORDCR018");
-            Properties.NormalizeColumns.Add("HECOLORDCR019");
-            Properties.NormalizeColumns.Add("HECOLORDCR020");
-            Properties.NormalizeColumns.Add("HECOLORDCR021");
-            Properties.NormalizeColumns.Add("HECOLORDCR022");
-            Properties.NormalizeColumns.Add("HECOLORDCR023");
-            Properties.NormalizeColumns.Add("HECOLORDCR024");
+            Properties.NormalizeColumns.Add("HECOLORDCR10");
+            Properties.NormalizeColumns.Add("HECOLORDCR11");
+            Properties.NormalizeColumns.Add("HECOLORDCR12");
+            Properties.NormalizeColumns.Add("HECOLORDCR13");
+            Properties.NormalizeColumns.Add("HECOLORDCR14");
+            Properties.NormalizeColumns.Add("HECOLORDCR15");
+            Properties.NormalizeColumns.Add("HECOLORDCR16");
+            Properties.NormalizeColumns.Add("HECOLORDCR17");
+            Properties.NormalizeColumns.Add("HECOLORDCR18");
+            Properties.NormalizeColumns.Add("HECOLORDCR19");
+            Properties.NormalizeColumns.Add("HECOLORDCR20");
+            Properties.NormalizeColumns.Add("HECOLORDCR21");
+            Properties.NormalizeColumns.Add("HECOLORDCR22");
+            Properties.NormalizeColumns.Add("HECOLORDCR23");
+            Properties.NormalizeColumns.Add("HECOLORDCR24");
         }
     }
 }
