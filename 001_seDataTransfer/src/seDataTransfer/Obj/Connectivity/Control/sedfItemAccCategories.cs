@@ -29,7 +29,7 @@ SELECT  5  AS HEMIGRKEY , 'ACCI05' AS HECODE,  'ΗΜΙΤΕΛΕΣ' AS HENAME
 UNION ALL
 SELECT  6  AS HEMIGRKEY , 'ACCI06' AS HECODE,  'ΥΠΟΛΕΙΜΜΑ' AS HENAME
 UNION ALL
-SELECT  7  AS HEMIGRKEY , 'ACCI06' AS HECODE,  'ΒΟΗΘΗΤΙΚΟ ΕΙΔΟΣ' AS HENAME";
+SELECT  7  AS HEMIGRKEY , 'ACCI07' AS HECODE,  'ΒΟΗΘΗΤΙΚΟ ΕΙΔΟΣ' AS HENAME";
         }
         public override void Init()
         {
