@@ -26,8 +26,8 @@ namespace seDataTransfer.Obj.Connectivity.Control
         /// <summary>
         /// Emits one row per price list line item for the current company, joining header, list and
         /// lines with inner joins, so a list with no lines yields no row. Item code and name come
-        /// from INI first and RSE second, and both joins match only DOMAINTYPE 1; any other domain
-        /// leaves code and name null. Zero prices and markups become null, so 0 and missing look
+        /// from INI first and RSE second; INI matches only DOMAINTYPE 1 and RSE matches any other
+        /// domain. Zero prices and markups become null, so 0 and missing look
         /// the same downstream. HEMIGRKEY is the header ID, which repeats on every line of that
         /// header.
         /// </summary>
@@ -59,7 +59,7 @@ namespace seDataTransfer.Obj.Connectivity.Control
 			"INNER JOIN EliteUser.PLL PLL ON PLC.ID=PLL.PLCID\r\n" +
 			"INNER JOIN EliteUser.PLI PLI ON PLL.ID=PLI.PLLID\r\n" +
 			"LEFT  JOIN EliteUser.INI INI ON PLI.ITEID = INI.ID AND PLI.DOMAINTYPE = 1\r\n" +
-			"LEFT JOIN EliteUser.RSE RSE ON PLI.ITEID = RSE.ID AND PLI.DOMAINTYPE = 1\r\n" +
+			"LEFT JOIN EliteUser.RSE RSE ON PLI.ITEID = RSE.ID AND PLI.DOMAINTYPE <> 1\r\n" +
 			"WHERE PLL.COMID = @COMPANYID";
         }
 
