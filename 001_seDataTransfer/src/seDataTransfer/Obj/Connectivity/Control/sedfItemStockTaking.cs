@@ -46,7 +46,7 @@ namespace seDataTransfer.Obj.Connectivity.Control
         ",NULL AS HESRNMCODE " +
         "FROM " +
         "EliteUser.IRA IRA " +
-        "INNER JOIN EliteUser.FYE ON IRA.COMID = FYE.ID AND FYE.[STATE] = 3 " +
+        "INNER JOIN EliteUser.FYE ON IRA.FYEID = FYE.ID AND FYE.[STATE] = 3 " +
         "INNER JOIN EliteUser.INI INI ON IRA.INIID = INI.ID " +
         "INNER JOIN EliteUser.BRA BRA ON IRA.BRAID = BRA.ID " +
         "INNER JOIN EliteUser.SCO SCO ON IRA.SCOID = SCO.ID " +
