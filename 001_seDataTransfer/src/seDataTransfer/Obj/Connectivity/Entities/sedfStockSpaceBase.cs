@@ -164,7 +164,7 @@ namespace seDataTransfer.Obj.Connectivity.Entities
                     var wrhDO = targetBranch.CompWarehouses.New();
                     // New warehouses are numbered after the highest top-level sort number in the
                     // branch, e.g. existing 1, 2, 5 gives 6, the next 7.
-                    wrhDO.SortNumber = (targetBranch.CompWarehouses.Where(p => p.ParentID == null).Select(p => p.SortNumber).Max() + 1);
+                    wrhDO.SortNumber = ((targetBranch.CompWarehouses.Where(p => p.ParentID == null).Select(p => (int?)p.SortNumber).Max() ?? 0) + 1);
                     wrhDO.Name = poSys.ConvertToStringOrNull(rw["HENAME"]);
                     MappingProperties(wrhDO, rw);
                     targetBranch.CompWarehouses.Add(wrhDO);
