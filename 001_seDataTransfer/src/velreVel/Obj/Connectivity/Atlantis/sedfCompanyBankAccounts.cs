@@ -25,8 +25,8 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
         }
         protected override void SetColumnCaptions()
         {
-            // Keys are the upper-case forms of the query aliases. HEBKBRID has no matching column
-            // in the query, which returns the branch as hecmbrid.
+            // Keys are the upper-case forms of the query aliases. HECMBRID has no matching column
+            // in the query, which returns the bank branch as hebkbrid.
             var captions = new Dictionary<string, string>
             {
                           { "DOMAINTYPE"               , seCaptions.sType                     },
@@ -87,7 +87,7 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
                 ,bankaccount.code  hecode
                 ,bankaccount.descr hename
                 ,bankaccount.baccnumber  heaccountnumber
-                ,bankaccount.bbrid heCmbrID
+                ,bankaccount.bbrid hebkbrid
                 ,bankaccount.bnkid hebankid
                 ,bankaccount.curid hecurrid
                 ,bankaccount.braid hecompanybranchid
