@@ -55,7 +55,7 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
                 (convert(date,ftr.ftrdate) >= convert(date, @HESTARTDATE ) and 
                  convert(date,ftr.ftrdate) <= convert(date, @TODATE ) ) and
                 stosizes.[value] <> 0 ' 
-                exec sys.sp_executesql @SQL , N'@COMPANY nvarchar(1),@HESTARTDATE DATETIME,@TODATE DATETIME',@COMPANY=@CompanyId,@HESTARTDATE=@dateFrom,@TODATE=@dateTo";
+                exec sys.sp_executesql @SQL , N'@COMPANY nvarchar(max),@HESTARTDATE DATETIME,@TODATE DATETIME',@COMPANY=@CompanyId,@HESTARTDATE=@dateFrom,@TODATE=@dateTo";
         }
 
 
