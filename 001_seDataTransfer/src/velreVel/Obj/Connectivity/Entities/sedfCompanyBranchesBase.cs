@@ -165,7 +165,7 @@ namespace seDataTransfer.Obj.Connectivity.Entities
 
             // The limit is checked after the changes but before saving. When it is exceeded,
             // nothing is saved and the warning reports the limit.
-            if (destinyCompanyRow.CompanyBranches.Count() > maxBranches)
+            if (maxBranches != -1 && destinyCompanyRow.CompanyBranches.Count() > maxBranches)
             {
                 logger.AddWarning(string.Format(seResources.sMsg0009, maxBranches), null);
                 return logger;
