@@ -59,13 +59,12 @@ namespace seDataTransfer.Win.Connectivity.SystemForms
 
                             // The stored ExtCompanyID wins when it matches a row. Otherwise, once
                             // some companies are completed, the first item without the completed
-                            // icon is chosen. Selected is reassigned on every row, so the last
-                            // row's branch decides the result.
+                            // icon is chosen, unless the stored company was already found.
                             if (!string.IsNullOrEmpty(ExtCompanyID) && ExtCompanyID.Equals(row["CODEID"].ToString()))
                             {
                                 Selected = poImageComboBoxCompanies.Properties.Items.FirstOrDefault(s => s.Value.ToString() == ExtCompanyID);
                             }
-                            else if (CompletedExtCompanies.Count() > 0)
+                            else if (CompletedExtCompanies.Count() > 0 && (Selected.IsNull() || Selected.Value.ToString() != ExtCompanyID))
                             {
                                 Selected = poImageComboBoxCompanies.Properties.Items.FirstOrDefault(x => x.ImageIndex != 0);
                             }
@@ -147,6 +146,7 @@ namespace seDataTransfer.Win.Connectivity.SystemForms
             // The company list depends on the selected database, so both lists are cleared
             // together to avoid showing companies from a previous database.
             poCmbDb.Properties.Items.Clear();
+            poCmbDb.EditValue = null;
             poImageComboBoxCompanies.Properties.Items.Clear();
             poImageComboBoxCompanies.EditValue = null;
             if (Dbases.Count > 0)
