@@ -216,16 +216,17 @@ namespace seDataTransfer.Win.Connectivity.SystemForms
                 return lpoActionLogger;
             }
 
-            // The query yields 1 only when Vrsn is at or above 16.3.0.0. A NULL Vrsn matches
-            // neither branch and falls to else, giving 0, so the database is rejected as an
+            // The query yields 1 only when Vrsn is at or above 16.3.0.0, compared by its major and
+            // minor numbers. A NULL Vrsn falls to else, giving 0, so the database is rejected as an
             // unsupported version.
             lcQuery = @"select 
 						case
-							when Vrsn >= '16.3.0.0' then 1
-							when vrsn < '16.3.0.0' then 0 
+							when v.Major > 16 or (v.Major = 16 and v.Minor >= 3) then 1
 							else 0 
 						end
-					from X_App";
+					from (select cast(left(Vrsn, charindex('.', Vrsn + '.') - 1) as int) as Major,
+								cast(left(Rest, charindex('.', Rest + '.') - 1) as int) as Minor
+							from (select Vrsn, substring(Vrsn, charindex('.', Vrsn + '.') + 1, 4000) as Rest from X_App) r) v";
 
             if ((int)lpoOptions.ExecuteScalar(lcQuery) == 0)
             {
