@@ -255,12 +255,11 @@ namespace seDataTransfer.Win.Connectivity.SystemForms
                                 });
                             }
                             
-                            ExtCompanyID = dr["HEMIGRKEY"].ToString();
                             if (!string.IsNullOrEmpty(ExtCompanyID) && ExtCompanyID.Equals(dr["HEMIGRKEY"].ToString()))
                             {
                                 imageComboBoxItem = poImageComboBoxCompanies.Properties.Items.FirstOrDefault(IsExtCompanyItem);
                             }
-                            else if (CompletedExtCompanies.Count() > 0)
+                            else if (CompletedExtCompanies.Count() > 0 && (imageComboBoxItem == null || !IsExtCompanyItem(imageComboBoxItem)))
                             {
                                 imageComboBoxItem = poImageComboBoxCompanies.Properties.Items.FirstOrDefault(x => x.ImageIndex != 0);
                             }
