@@ -237,6 +237,7 @@ namespace seDataTransfer.Win.Connectivity.SystemForms
                         { Description = myL[i], Value = myL[i] });
                 }
 
+                poCmbDb.EditValue = null;
                 poCmbDb.EditValue = myL[0];
             }
 
