@@ -469,6 +469,7 @@ public partial class sedfConnectivityF : poBaseF
         catch (Exception ex)
         {
             WriteLog(poActionLogger.GetFromException(ex));
+            return;
         }
         finally
         {
