@@ -29,8 +29,8 @@ namespace seDataTransfer.Win.Connectivity
 
         protected bool DoAllChecks<T>() where T : sedfEntityBase, new()
         {
-            // This starts as an empty result so the code after the try block has an object to read
-            // even if the server call fails.
+            // This starts as an empty result so the variable is assigned before the server call
+            // runs.
             sedfCheckEntityResult<T> oCheckEntities = new sedfCheckEntityResult<T>();
             Dictionary<string, object> oFilterParams = new Dictionary<string, object>();
             splashManager.ShowWaitForm();
@@ -58,6 +58,7 @@ namespace seDataTransfer.Win.Connectivity
             catch (Exception ex)
             {
                 this.AppContext.GetService<IpoDialogs>().ShowError(null, poActionLogger.GetFromException(ex).ToString());
+                return false;
             }
             finally
             {
@@ -258,8 +259,8 @@ namespace seDataTransfer.Win.Connectivity
             string sFsyrIDCurr = null;
 
             // The fiscal year lookup must read the same date editor as the dateTo parameter for
-            // that form. Atlantis uses poDateImp, and all other forms use poDateImpCap.
-            if (this is SystemForms.sedfAtlantisTransferF)
+            // that form. Atlantis, WinEra and Control use poDateImp, and all other forms use poDateImpCap.
+            if (this is SystemForms.sedfAtlantisTransferF || this is SystemForms.sedfWinEraTransferF || this is SystemForms.sedfControlTransferF)
             {
                 sFsyrIDCurr = this.AppContext.GetService<heSystemParams>().FiscalYear.GetFiscalYearID(
                                                                                                         this.AppContext.GetService<heSystemParams>().CurrentCompanyID,
@@ -351,7 +352,7 @@ namespace seDataTransfer.Win.Connectivity
             string fsyrId = null;
             try
             {
-                if (TransferSetup.SystemType == sedfSystemType.Prelude)
+                if (TransferSetup.SystemType == sedfSystemType.Prelude || this is SystemForms.sedfAtlantisTransferF)
                 {
                     fsyrId = this.AppContext.GetService<heSystemParams>().FiscalYear.GetFiscalYearID(
                                                                                                        this.AppContext.GetService<heSystemParams>().CurrentCompanyID,

@@ -61,9 +61,6 @@ namespace seDataTransfer.Win.Connectivity.SystemForms
 
             poDateFrom.EditValueChanged += new EventHandler(poDateFrom_EditValueChanged);
             poDateImp.EditValueChanged += new EventHandler(poDateImp_EditValueChanged);
-            // The fiscal-year check reads the welcome page's date, hidden on this form: it follows
-            // the migration date of the company page.
-            poDateImp.EditValueChanged += (s, e) => poDateImpCap.EditValue = poDateImp.EditValue;
 
             poImageComboBoxCompanies.EditValueChanged += poImageComboBoxCompanies_EditValueChanged;
 
