@@ -208,6 +208,7 @@ namespace seDataTransfer.Win.Connectivity
                     accordionControlElement5.Image = imageCollection1.Images[0];
                     accordionControlElement2.Enabled = true;
                     RetrieveEntityData<sedfArrayProperties>(true);
+                    if (retrieveFailed) return;
                     poWizardControl1.SelectedPage = poCommonDtPage;
                     break;
                 case "poEntitiesPage":
@@ -220,6 +221,7 @@ namespace seDataTransfer.Win.Connectivity
                     accordionControlElement2.Image = imageCollection1.Images[0];
                     accordionControlElement3.Enabled = true;
                     RetrieveEntityData<sedfArrayProperties>(true);
+                    if (retrieveFailed) return;
                     // The auto code options are saved right after the arrays are loaded, and
                     // before the snapshot is filled from TransferSetup.
                     SaveAutoCodeArrays();
@@ -234,6 +236,7 @@ namespace seDataTransfer.Win.Connectivity
                     // Master entities are loaded only after the snapshot and the series conversion
                     // have run.
                     RetrieveEntityData<sedfMasterProperties>(false);
+                    if (retrieveFailed) return;
                     poWizardControl1.SelectedPage = poEntitiesPage;
 
                     break;
@@ -250,6 +253,7 @@ namespace seDataTransfer.Win.Connectivity
                     accordionControlElement4.Enabled = true;
                     accordionControlElement3.Image = imageCollection1.Images[0];
                     RetrieveEntityData<sedfArrayProperties>(true);
+                    if (retrieveFailed) return;
                     SaveAutoCodeArrays();
                     AppContext.CallObjectMethod("Hercules"
                                                 , "sedfDataTransfer"
@@ -262,6 +266,7 @@ namespace seDataTransfer.Win.Connectivity
                                         , TransferSetup);
 
                     RetrieveEntityData<sedfMasterProperties>(false);
+                    if (retrieveFailed) return;
                     // The master code setups are applied only once the master list is freshly
                     // loaded.
                     SaveAutoCodeMasters();
@@ -271,11 +276,15 @@ namespace seDataTransfer.Win.Connectivity
             }
         }
 
+        // Set when the last RetrieveEntityData call could not load its data.
+        private bool retrieveFailed;
+
         /// <summary>
         /// Loads data entities
         /// </summary>
         protected void RetrieveEntityData<T>(bool isSetup) where T : sedfEntityProperties, new() 
         {
+            retrieveFailed = false;
             // Nothing is loaded outside run time, for example in the designer.
             if (!poSys.RunTime)
                 return;
@@ -322,6 +331,7 @@ namespace seDataTransfer.Win.Connectivity
                 // keeps its previous data.
                 splashManager.CloseWaitForm();
                 WriteLog(poActionLogger.GetFromException(ex));
+                retrieveFailed = true;
                 return;
             }
         }
