@@ -493,7 +493,7 @@ namespace seDataTransfer.Win.Connectivity
                 // The domain value is passed only when there are several domains. Otherwise -1 is
                 // sent, meaning no specific domain.
                 formArgs.InArgs["DomainValue"] = (Poseidon.Libs.Base.poSys.IsNull(Entity.Domains) == false) ? (Entity.Domains.Count > 1 ? r[Entity.DomainColumn] : -1) : -1;
-                formArgs.InArgs["SourceValue"] = r[Entity.EntityMapping.Item1];
+                formArgs.InArgs["SourceValue"] = Poseidon.Libs.Base.poSys.IsNull(Entity.EntityMapping) ? r["HENAME"] : r[Entity.EntityMapping.Item1];
 
                 if (actionFactory.FormShowDialog("Hercules", "sedfThesaurusMapping", this, formArgs))
                 {
