@@ -214,6 +214,8 @@ namespace seDataTransfer.Win.Connectivity
 
         private void cbslGetThesaurusData(int page)
         {
+            if (this.ScreenerIsDirty && page != this._mCurrPage)
+                this.saveThesaurus();
             DataSet ds = new DataSet();
             if (this.AppContext.SystemParams.BrowserShowAllRercs == 1)
             {
@@ -307,15 +309,15 @@ namespace seDataTransfer.Win.Connectivity
 
                 poDialogRes res = askMergeOrReplaceThesaurus(seResources.sImportThesaurus
                                                            , seResources.sThesaurusMerge
-                                                           , seResources.sReplace
-                                                           , seResources.sMerge);
+                                                           , seResources.sMerge
+                                                           , seResources.sReplace);
 
                 // Cancel, or a dialog closed without a result, leaves the thesaurus unchanged.
                 if (res == poDialogRes.drCancel)
                     return;
 
                 //To replace to kseroume. Xreiazete na diagrapsoume to periexomeno tou proigoumenou thesaurus kai na evaloume to neo
-                if (res == poDialogRes.drYes) {
+                if (res == poDialogRes.drNo) {
                     this.AppContext.CallObjectProxyMethod("Hercules", "sedfDataTransfer", "sClearThesaurusTable");
                     this.AppContext.CallObjectProxyMethod<DataSet>("Hercules", "sedfDataTransfer", "sImportThesaurus", fileName);
                     cbslGetThesaurusData(_mCurrPage);
@@ -360,8 +362,8 @@ namespace seDataTransfer.Win.Connectivity
 
         private void Mni_fmCancel_OnClick(poFormMenuItem obj)
         {
-            // The Cancel menu item saves pending changes before closing the form.
-            this.saveThesaurus();
+            // The Cancel menu item discards pending changes before closing the form.
+            this.ScreenerIsDirty = false;
             this.Close();
         }
         #endregion
