@@ -174,6 +174,7 @@ namespace seDataTransfer.Win.Connectivity.SystemForms
             // Both lists are cleared before refilling, so a stale company list never stays under a
             // new database list.
             poCmbDb.Properties.Items.Clear();
+            poCmbDb.EditValue = null;
             poImageComboBoxCompanies.Properties.Items.Clear();
             poImageComboBoxCompanies.EditValue = null;
             if (databases.Count > 0)
