@@ -82,9 +82,9 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
                     // If the company has no primary branch and no mapped branch matches, branch is
                     // null here and this throws.
                     var li = branch.CompWarehouses.New();
-                    // Max over an empty sequence of non-nullable numbers throws, so a branch needs
-                    // at least one top-level warehouse; e.g. existing sort numbers 1..3 give 4.
-                    li.SortNumber = branch.CompWarehouses.Where(p => p.ParentID == null).Max(p => p.SortNumber) + 1;
+                    // A branch without top-level warehouses starts at 1; e.g. existing sort
+                    // numbers 1..3 give 4.
+                    li.SortNumber = (branch.CompWarehouses.Where(p => p.ParentID == null).Select(p => (int?)p.SortNumber).Max() ?? 0) + 1;
                     li.Name = poSys.ConvertToStringOrNull(row["HENAME"]);
                     MappingProperties(li,row);
                     branch.CompWarehouses.Add(li);

@@ -176,7 +176,7 @@ namespace seDataTransfer.Obj.Connectivity.Entities
                 // branch is over the limit the method returns before saving anything.
                 foreach (var br in cmps[0].CompanyBranches)
                 {
-                    if (br.CompWarehouses.Count() > maxWarehouses)
+                    if (maxWarehouses != -1 && br.CompWarehouses.Count() > maxWarehouses)
                     {
                         resLog.AddWarning(string.Format(seResources.sMsg0006, maxWarehouses));
                         resLog.AddWarning(string.Format(seResources.sMsg0007, maxWarehouses));
