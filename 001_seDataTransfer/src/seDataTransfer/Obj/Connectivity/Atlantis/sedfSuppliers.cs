@@ -131,7 +131,7 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
                 ,splr.carrier hetransporter
                 ,splr.defaultdiscount
                 ,splr.fax1
-                ,splr.fax2, " + (Db.ExistsInDB("splr", "taxfreeid") ? "splr.taxfreeid" : "null") + @" AS hetaxfreeid
+                ,splr.fax2, " + (Db.ExistsInDB("supplier", "taxfreeid") ? "splr.taxfreeid" : "null") + @" AS hetaxfreeid
                 , occupation.descr heidustriesname
                 ,case coalesce(occupation.KEPYOSTATUS,-1)   
                  when -1 then 'Μή Υπόχρεος'
