@@ -32,7 +32,7 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
                 ,ftr.isprinted
                 ,ftr.iscancelled
                 ,ftr.curid hetranscurrid
-                ,ftr.bnkid hebankaccountid
+                ,ftr.bnaid hebankaccountid
                 ,ftr.totamount tpayable
                 ,ftr.addid bankaccountbankbranchid
                 ,bac.code hebankaccode
