@@ -36,7 +36,9 @@ namespace seDataTransfer.Tests
 				Assert.False(wizard.PerformNext());
 				Assert.Equal(Text("sInvalidAtlantisDatabase"), wizard.LastValidationError);
 
-				// The company-details page lists the source's companies.
+				// The company-details page lists the source's companies, also after the database list is
+				// asked for again while its first database (Atlantis) is the chosen one.
+				f.Connect(form, "Atlantis");
 				f.Connect(form, "Atlantis");
 				Assert.True(wizard.PerformNext(), wizard.LastValidationError);
 				Assert.Equal("poCompanyDetails", wizard.SelectedPage.Name);

@@ -49,7 +49,8 @@ namespace seDataTransfer.Tests
 				f.Connect(form, "Business");
 				Assert.False(wizard.PerformNext());
 				Assert.Equal(Text("sInvalidBusinessDatabaseVersion"), wizard.LastValidationError);
-				f.Source("Business", "UPDATE X_App SET Vrsn = '16.5.0.0'");
+				// 16.10.0.0 is later than 16.3.0.0.
+				f.Source("Business", "UPDATE X_App SET Vrsn = '16.10.0.0'");
 
 				// The sample passes its checks and its common data are staged.
 				f.Connect(form, "Business");

@@ -48,6 +48,8 @@ namespace seDataTransfer.Tests
 			}
 
 			public GridView View => (GridView)Form.LayoutObjectByID<GridControl>(2).MainView;
+			/// <summary>The value typed into the grid's cell, as a user edits it.</summary>
+			public void Type(int row, string field, object value) => Form.LayoutObjectByID<GridControl>(2).Grid.Rows[row].Cells[View.Columns[field].Name].Value = value;
 			public poButtonsNavigator Navigator => Form.LayoutObjectByID<poButtonsNavigator>(5);
 			public string File(string name) => Path.Combine(folder, name);
 
@@ -113,6 +115,22 @@ namespace seDataTransfer.Tests
 				Assert.Equal("Αθήνα=ATHENS,Βόλος=ΒΟΛΟΣ,Χανιά=ΧΑΝΙΑ", s.Rows());
 				Assert.False(s.Form.Caption.StartsWith("*"));
 				Assert.Equal(1L, s.Db.Execute("SELECT COUNT(*) FROM SEDFTHESAURUS WHERE HESOURCENAME = 'Χανιά' AND LENGTH(HEID) = 36"));
+			}
+		}
+
+		[Fact]
+		public void AnotherPageSavesTheEditsAndCancelDropsThem()
+		{
+			using (var s = new Screen(1, "Αθήνα", "ΑΘΗΝΑ", "Πάτρα", "ΠΑΤΡΑ"))
+			{
+				s.Type(0, "heTargetName", "ATHENS");
+				s.Navigator.CustomButton(2).PerformClick();
+				Assert.Equal("Αθήνα=ATHENS,Πάτρα=ΠΑΤΡΑ", s.Rows());
+
+				s.Type(0, "heTargetName", "PATRA");
+				s.Click(poFormMenuItemKind.fmCancel);
+				Assert.Equal("Αθήνα=ATHENS,Πάτρα=ΠΑΤΡΑ", s.Rows());
+				Assert.True(s.Form.IsDisposed);
 			}
 		}
 
