@@ -29,8 +29,8 @@ namespace seDataTransfer.Obj.Connectivity
                 // PrdTp 2: the one holding @dateTo and the one holding the day before it starts.
                 // Example: if @dateTo is 15 March and the current period runs 1 January to 31
                 // December, the previous period is the one containing 31 December of the year
-                // before. If no such previous period exists, the derived table is empty and the
-                // first branch matches nothing.
+                // before. If no such previous period exists, its dates are null and only the
+                // current period counts.
                 return @"SELECT
 								0 HEDOCSERIESSERIESTYPE,
 								dctp.cd HECOMMDOCTYPESCODE,
@@ -61,12 +61,12 @@ namespace seDataTransfer.Obj.Connectivity
 								p2.DtTo prevUseDtTo,
 								p.DtFrom curUseDtfrom,
 								p.DtTo curUseDtTo
-							FROM	SB_Prd p,
-									SB_Prd p2
+							FROM	SB_Prd p
+							LEFT JOIN SB_Prd p2
+								ON p2.PrdTp = 2
+								AND DATEADD(d, -1, p.DtFrom) BETWEEN p2.DtFrom AND p2.DtTo
 							WHERE @dateTo BETWEEN p.DtFrom AND p.DtTo
-							AND p.PrdTp = 2
-							AND p2.PrdTp = 2
-							AND DATEADD(d, -1, p.DtFrom) BETWEEN p2.DtFrom AND p2.DtTo) dts
+							AND p.PrdTp = 2) dts
 								ON 1 = 1
 							WHERE bs.IDDcTp = amomv.IDDcTp
 							AND bs.IDSrl = amomv.IDSrl
@@ -165,12 +165,12 @@ namespace seDataTransfer.Obj.Connectivity
 							p2.DtTo prevUseDtTo,
 							p.DtFrom curUseDtfrom,
 							p.DtTo curUseDtTo
-						FROM	BP_Prd p,
-								BP_Prd p2
+						FROM	BP_Prd p
+						LEFT JOIN BP_Prd p2
+							ON p2.PrdTp = 2
+							AND DATEADD(d, -1, p.DtFrom) BETWEEN p2.DtFrom AND p2.DtTo
 						WHERE @dateTo BETWEEN p.DtFrom AND p.DtTo
-						AND p.PrdTp = 2
-						AND p2.PrdTp = 2
-						AND DATEADD(d, -1, p.DtFrom) BETWEEN p2.DtFrom AND p2.DtTo) dts
+						AND p.PrdTp = 2) dts
 							ON 1 = 1
 						WHERE bs.IDDcTp = amomv.IDDcTp
 						AND bs.IDSrl = amomv.IDSrl

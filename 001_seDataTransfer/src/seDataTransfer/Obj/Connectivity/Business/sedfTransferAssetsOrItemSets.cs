@@ -42,12 +42,13 @@ namespace seDataTransfer.Obj.Connectivity.Business
                                 join
                                 (
                                 select p2.DtFrom prevUseDtFrom, p2.DtTo prevUseDtTo, p.DtFrom curUseDtfrom, p.DtTo curUseDtTo
-                                from SB_Prd p, SB_Prd p2
+                                from SB_Prd p
+                                left join SB_Prd p2
+                                    on p2.PrdTp = 2
+                                    and dateadd(d, -1, p.DtFrom) between p2.DtFrom and p2.DtTo
                                 where
                                 @dateTo between p.DtFrom and p.DtTo
                                 and p.PrdTp = 2
-                                and p2.PrdTp = 2
-                                and dateadd(d, -1, p.DtFrom) between p2.DtFrom and p2.DtTo
 								) dts on 1 = 1
                                 where
                                 ((bs.dt between dts.prevUseDtFrom and dts.prevUseDtTo or bs.dt between dts.curUseDtfrom and @dateTo) and not exists (select 1 from AM_Cncl cncl where (hd.IDDoc = cncl.IDDoc or hd.IDDoc = cncl.IDCncl)) and hd.Canceled = 0 and hd.Transformed in (0, 2))
@@ -62,12 +63,13 @@ namespace seDataTransfer.Obj.Connectivity.Business
                                 join
                                 (
 									select p2.DtFrom prevUseDtFrom, p2.DtTo prevUseDtTo, p.DtFrom curUseDtfrom, p.DtTo curUseDtTo
-                                    from BP_Prd p, BP_Prd p2
+                                    from BP_Prd p
+                                    left join BP_Prd p2
+                                        on p2.PrdTp = 2
+                                        and dateadd(d, -1, p.DtFrom) between p2.DtFrom and p2.DtTo
                                     where
                                     @dateTo between p.DtFrom and p.DtTo
                                     and p.PrdTp = 2
-                                    and p2.PrdTp = 2
-                                    and dateadd(d, -1, p.DtFrom) between p2.DtFrom and p2.DtTo
                                     ) dts on 1 = 1
                                 where
                                 ((bs.dt between dts.prevUseDtFrom and dts.prevUseDtTo or bs.dt between dts.curUseDtfrom and @dateTo) and not exists (select 1 from AM_Cncl cncl where (hd.IDDoc = cncl.IDDoc or hd.IDDoc = cncl.IDCncl)) and hd.Canceled = 0 and hd.Transformed in (0, 2))

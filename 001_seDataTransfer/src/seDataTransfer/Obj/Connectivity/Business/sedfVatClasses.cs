@@ -76,12 +76,12 @@ namespace seDataTransfer.Obj.Connectivity.Business
 								p2.DtTo prevUseDtTo,
 								p.DtFrom curUseDtfrom,
 								p.DtTo curUseDtTo
-							FROM	SB_Prd p,
-									SB_Prd p2
+							FROM	SB_Prd p
+							LEFT JOIN SB_Prd p2
+								ON p2.PrdTp = 2
+								AND DATEADD(d, -1, p.DtFrom) BETWEEN p2.DtFrom AND p2.DtTo
 							WHERE @dateto BETWEEN p.DtFrom AND p.DtTo
-							AND p.PrdTp = 2
-							AND p2.PrdTp = 2
-							AND DATEADD(d, -1, p.DtFrom) BETWEEN p2.DtFrom AND p2.DtTo) dts
+							AND p.PrdTp = 2) dts
 								ON 1 = 1
 							WHERE ((bs.dt BETWEEN dts.prevUseDtFrom AND dts.prevUseDtTo
 							OR bs.dt BETWEEN dts.curUseDtfrom AND @dateto)
@@ -105,12 +105,12 @@ namespace seDataTransfer.Obj.Connectivity.Business
 								p2.DtTo prevUseDtTo,
 								p.DtFrom curUseDtfrom,
 								p.DtTo curUseDtTo
-							FROM	BP_Prd p,
-									BP_Prd p2
+							FROM	BP_Prd p
+							LEFT JOIN BP_Prd p2
+								ON p2.PrdTp = 2
+								AND DATEADD(d, -1, p.DtFrom) BETWEEN p2.DtFrom AND p2.DtTo
 							WHERE @dateto BETWEEN p.DtFrom AND p.DtTo
-							AND p.PrdTp = 2
-							AND p2.PrdTp = 2
-							AND DATEADD(d, -1, p.DtFrom) BETWEEN p2.DtFrom AND p2.DtTo) dts
+							AND p.PrdTp = 2) dts
 								ON 1 = 1
 							WHERE ((bs.dt BETWEEN dts.prevUseDtFrom AND dts.prevUseDtTo
 							OR bs.dt BETWEEN dts.curUseDtfrom AND @dateto)
