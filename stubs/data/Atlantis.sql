@@ -2,7 +2,7 @@
 -- `sqlite3 Atlantis.db < Atlantis.sql`. It holds every table and column read by the Atlantis
 -- statements of the project (entities and pre-checks in 001 .../Connectivity/Atlantis, the company
 -- list of sedfAtlantisTransferF), empty where the sample needs no rows. Columns carry SQL Server type names; DATETIME columns hold 'YYYY-MM-DD HH:MM:SS'.
--- Company ids (COMPANY.CODEID and every COMID) are NVARCHAR(1), as the code declares @COMPANY.
+-- Company ids (COMPANY.CODEID and every COMID) are NVARCHAR(1).
 -- SIZELIST and STORECOLORSIZE carry the size columns SIZE1..SIZE10.
 -- Statements the stand-in cannot run (OUTER/CROSS APPLY, dynamic SQL with FOR XML PATH):
 -- Connectivity.cs (3 of them), sedfAtlantisEntities.cs (2), MasterFilesMigration.cs (sizes),
