@@ -70,7 +70,7 @@ namespace seDataTransfer.Win.Connectivity
             }
             ((BindingSource)BindingSources["bsCheckEntities"]).DataSource = oCheckEntities.Entities.Where(x => x.NumErrors > 0).ToList();
 
-            updateSedfProcessProgress(1);
+            updateSedfProcessProgress((int)sedfProcessSteps.poPrecheckPage);
             StepName = "poPrecheckPage";
 
             // The step is recorded as 1 and the step name is set before errors are inspected. That
@@ -204,7 +204,7 @@ namespace seDataTransfer.Win.Connectivity
                     this.accordionControlElement3.Image = imageCollection1.Images[0];
                     // 30 is the progress step recorded once the entity mapping is committed, and
                     // the stored step name becomes the import page.
-                    updateSedfProcessProgress(30);
+                    updateSedfProcessProgress((int)sedfProcessSteps.poImportPage);
                     StepName = "poImportPage";
                     break;
             }
