@@ -207,8 +207,7 @@ namespace seDataTransfer.Win.Connectivity
                     accordionControlElement5.Enabled = true;
                     accordionControlElement5.Image = imageCollection1.Images[0];
                     accordionControlElement2.Enabled = true;
-                    RetrieveEntityData<sedfArrayProperties>(true);
-                    if (retrieveFailed) return;
+                    if (!RetrieveEntityData<sedfArrayProperties>(true)) return;
                     poWizardControl1.SelectedPage = poCommonDtPage;
                     break;
                 case "poEntitiesPage":
@@ -220,8 +219,7 @@ namespace seDataTransfer.Win.Connectivity
                     accordionControlElement2.Enabled = true;
                     accordionControlElement2.Image = imageCollection1.Images[0];
                     accordionControlElement3.Enabled = true;
-                    RetrieveEntityData<sedfArrayProperties>(true);
-                    if (retrieveFailed) return;
+                    if (!RetrieveEntityData<sedfArrayProperties>(true)) return;
                     // The auto code options are saved right after the arrays are loaded, and
                     // before the snapshot is filled from TransferSetup.
                     SaveAutoCodeArrays();
@@ -235,8 +233,7 @@ namespace seDataTransfer.Win.Connectivity
                                         , TransferSetup);
                     // Master entities are loaded only after the snapshot and the series conversion
                     // have run.
-                    RetrieveEntityData<sedfMasterProperties>(false);
-                    if (retrieveFailed) return;
+                    if (!RetrieveEntityData<sedfMasterProperties>(false)) return;
                     poWizardControl1.SelectedPage = poEntitiesPage;
 
                     break;
@@ -252,8 +249,7 @@ namespace seDataTransfer.Win.Connectivity
                     accordionControlElement3.Enabled = true;
                     accordionControlElement4.Enabled = true;
                     accordionControlElement3.Image = imageCollection1.Images[0];
-                    RetrieveEntityData<sedfArrayProperties>(true);
-                    if (retrieveFailed) return;
+                    if (!RetrieveEntityData<sedfArrayProperties>(true)) return;
                     SaveAutoCodeArrays();
                     AppContext.CallObjectMethod("Hercules"
                                                 , "sedfDataTransfer"
@@ -265,8 +261,7 @@ namespace seDataTransfer.Win.Connectivity
                                         , "cConvertSeriesToHandWriten"
                                         , TransferSetup);
 
-                    RetrieveEntityData<sedfMasterProperties>(false);
-                    if (retrieveFailed) return;
+                    if (!RetrieveEntityData<sedfMasterProperties>(false)) return;
                     // The master code setups are applied only once the master list is freshly
                     // loaded.
                     SaveAutoCodeMasters();
@@ -276,18 +271,14 @@ namespace seDataTransfer.Win.Connectivity
             }
         }
 
-        // Set when the last RetrieveEntityData call could not load its data.
-        private bool retrieveFailed;
-
         /// <summary>
-        /// Loads data entities
+        /// Loads data entities; false when the data could not be loaded
         /// </summary>
-        protected void RetrieveEntityData<T>(bool isSetup) where T : sedfEntityProperties, new() 
+        protected bool RetrieveEntityData<T>(bool isSetup) where T : sedfEntityProperties, new() 
         {
-            retrieveFailed = false;
             // Nothing is loaded outside run time, for example in the designer.
             if (!poSys.RunTime)
-                return;
+                return true;
 
             splashManager.ShowWaitForm();
             splashManager.SetWaitFormCaption(seResources.sProgressPanelRetrieveCaption);
@@ -331,9 +322,9 @@ namespace seDataTransfer.Win.Connectivity
                 // keeps its previous data.
                 splashManager.CloseWaitForm();
                 WriteLog(poActionLogger.GetFromException(ex));
-                retrieveFailed = true;
-                return;
+                return false;
             }
+            return true;
         }
 
         protected override void Dispose(bool disposing)
