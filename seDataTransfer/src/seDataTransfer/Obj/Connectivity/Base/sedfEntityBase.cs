@@ -411,22 +411,18 @@ namespace seDataTransfer.Obj.Connectivity.Base
                     // The row is updated in memory and saved with the dataset after the objects
                     // are saved.
                     dtEnumerator.Current["HEPYLONNAME"] = Properties.StorePylonID ? optPo.GetValue("ID") : dtEnumerator.Current[Properties.EntityMapping.Item1];
-                    if(isTreeInstance)
-                    {
-                        MapTreeChildren(moveDs, po, Convert.ToString(optPo.GetValue("ID"))!, Convert.ToInt32(dtEnumerator.Current["HETREESID"]));
-                    }
                 } else
                 {
                     optPo = po.BaseNew();
                     dtEnumerator.Current["HEPYLONNAME"] = Properties.StorePylonID ? optPo.GetValue("ID") : dtEnumerator.Current[Properties.EntityMapping.Item1];
                     MappingProperties(optPo, dtEnumerator.Current);
                     po.BaseAdd(optPo);
-                    if(isTreeInstance)
-                    {
-                        // The new object's ID becomes PARENTID for the children. Children are
-                        // found where HEPARENTID equals this row's HETREESID.
-                        MapTreeChildren(moveDs, po, Convert.ToString(optPo.GetValue("ID"))!, Convert.ToInt32(dtEnumerator.Current["HETREESID"])!);
-                    }
+                }
+                if(isTreeInstance)
+                {
+                    // The object's ID becomes PARENTID for the children. Children are found where
+                    // HEPARENTID equals this row's HETREESID.
+                    MapTreeChildren(moveDs, po, Convert.ToString(optPo.GetValue("ID"))!, Convert.ToInt32(dtEnumerator.Current["HETREESID"])!);
                 }
             }
             savePath = AppContext.CallObjectMethod<poDataObjectsSavePath>("Hercules", providerName[1].Substring(2, providerName[1].Length - 2), "SavePath");
@@ -465,7 +461,6 @@ namespace seDataTransfer.Obj.Connectivity.Base
                 if (poSys.IsNull(optPo) == false)
                 {
                     dtEnumerator.Current["HEPYLONNAME"] = Properties.StorePylonID ? optPo.GetValue("ID") : dtEnumerator.Current[Properties.EntityMapping.Item1];
-                    MapTreeChildren(moveDs, optCol, Convert.ToString(optPo.GetValue("ID"))!, Convert.ToInt32(dtEnumerator.Current["HETREESID"]));
                 }
                 else
                 {
@@ -474,9 +469,9 @@ namespace seDataTransfer.Obj.Connectivity.Base
                     optPo.SetValue("PARENTID", parentID!);
                     MappingProperties(optPo, dtEnumerator.Current);
                     optCol.BaseAdd(optPo);
-                    var nTreeID = Convert.ToInt32(dtEnumerator.Current["HETREESID"]);
-                    MapTreeChildren(moveDs, optCol, Convert.ToString(optPo.GetValue("ID"))!, nTreeID);
                 }
+                var nTreeID = Convert.ToInt32(dtEnumerator.Current["HETREESID"]);
+                MapTreeChildren(moveDs, optCol, Convert.ToString(optPo.GetValue("ID"))!, nTreeID);
             }
         }
 
