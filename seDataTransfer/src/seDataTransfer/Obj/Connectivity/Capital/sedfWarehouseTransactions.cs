@@ -28,7 +28,8 @@ namespace seDataTransfer.Obj.Connectivity.Capital
 			// '' goes under the same alias instead. That way older and newer databases return the
 			// same set of column names, and downstream mapping never has to test whether a column
 			// exists.
-			string flagsSet = Db.ExistsInDB("STRN", "FlagsSet") ? "STRN.FlagsSet" : "NULL";
+			bool hasFlagsSet = Db.ExistsInDB("STRN", "FlagsSet");
+			string flagsSet = hasFlagsSet ? "STRN.FlagsSet" : "NULL";
 			return @$"SELECT
 							stFileId AS HETRANSID,
 							stDate AS HETRANSDATE,
@@ -92,7 +93,7 @@ namespace seDataTransfer.Obj.Connectivity.Capital
 							stOutputValFlag AS HEOUTVALFLAG,
 							stCancelledFlag AS HECANCELEDFLAG,
 							stCancelFlag AS HEISCANCELINGFLAG,
-                            {(Db.ExistsInDB("STRN", "FlagsSet") ? "STRN.FlagsSet" : "''")} AS HEFLAGSSET,
+                            {(hasFlagsSet ? "STRN.FlagsSet" : "''")} AS HEFLAGSSET,
 							stXYCoeff AS HEFMATERPERCENT,
 							stYgrCoeff AS HEHUMIDPERCENT,
 							stPckg AS HEPACKAGE1,
