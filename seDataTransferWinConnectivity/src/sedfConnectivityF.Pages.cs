@@ -259,7 +259,8 @@ namespace seDataTransfer.Win.Connectivity
             string sFsyrIDCurr = null;
 
             // The fiscal year lookup must read the same date editor as the dateTo parameter for
-            // that form. Atlantis, WinEra and Control use poDateImp, and all other forms use poDateImpCap.
+            // that form. Atlantis, WinEra and Control use poDateImp, and all other forms use
+            // poDateImpCap.
             if (this is SystemForms.sedfAtlantisTransferF || this is SystemForms.sedfWinEraTransferF || this is SystemForms.sedfControlTransferF)
             {
                 sFsyrIDCurr = this.AppContext.GetService<heSystemParams>().FiscalYear.GetFiscalYearID(

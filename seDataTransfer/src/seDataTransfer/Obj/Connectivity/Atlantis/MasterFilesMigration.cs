@@ -331,8 +331,8 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
             // with numsizes = 3, the SIZE1, SIZE2 and SIZE3 columns of each SIZELIST row become up
             // to three rows. Their SIZECODE values are '000001', '000002' and '000003', and
             // SIZEPOS is 1, 2 and 3. If numsizes is null or 0, the loop never runs and an empty
-            // inner select is used instead, so no rows come back. The outer filter drops slots whose SIZEn is
-            // null. A blank name is replaced by CHAR(45) so that the row is still migrated with a
+            // inner select is used instead, so no rows come back. The outer filter drops slots
+            // whose SIZEn is null. A blank name is replaced by CHAR(45) so that the row is still migrated with a
             // non-empty name. @CompanyId is passed on through sp_executesql because the dynamic
             // text runs in its own scope and cannot see the outer parameter.
             return @"declare @SQL nvarchar(max)
