@@ -134,7 +134,7 @@ namespace seDataTransfer.Tests
 			}
 		}
 
-		/// <summary>The button captioned with the text of 004's seResources of that name (else that text), clicked.</summary>
+		/// <summary>The button captioned with the text of seDataTransferWinConnectivity's seResources of that name (else that text), clicked.</summary>
 		static void Click(Control dialog, string caption)
 		{
 			caption = CapitalFixture.Text(caption) ?? caption;

@@ -11,13 +11,13 @@ using Xunit;
 
 namespace seDataTransfer.Tests
 {
-	/// <summary>The wizard, entity-details and thesaurus screens (004), opened through the host's action path.</summary>
+	/// <summary>The wizard, entity-details and thesaurus screens (seDataTransferWinConnectivity), opened through the host's action path.</summary>
 	[Collection("Host")]
 	public class WizardTests
 	{
 		static Form OpenForm(string type) => Application.OpenForms.Cast<Form>().SingleOrDefault(f => f.GetType().Name == type);
 
-		/// <summary>A text of 004's seResources.</summary>
+		/// <summary>A text of seDataTransferWinConnectivity's seResources.</summary>
 		static string Text(string name) => new ResourceManager("seDataTransfer.Win.Connectivity.seResources", poSchemaManager.Instance.GetAction("Hercules", "sedfThesaurus").Assembly).GetString(name);
 
 		[Theory]

@@ -1,7 +1,8 @@
 -- Builds the sample source database of Atlantis for the SQL Server stand-in (stubs/SqlServer):
 -- `sqlite3 Atlantis.db < Atlantis.sql`. It holds every table and column read by the Atlantis
--- statements of the project (entities and pre-checks in 001 .../Connectivity/Atlantis, the company
--- list of sedfAtlantisTransferF), empty where the sample needs no rows. Columns carry SQL Server type names; DATETIME columns hold 'YYYY-MM-DD HH:MM:SS'.
+-- statements of the project (entities and pre-checks in seDataTransfer/.../Connectivity/Atlantis,
+-- the company list of sedfAtlantisTransferF), empty where the sample needs no rows. Columns carry
+-- SQL Server type names; DATETIME columns hold 'YYYY-MM-DD HH:MM:SS'.
 -- Company ids (COMPANY.CODEID and every COMID) are NVARCHAR(1).
 -- SIZELIST and STORECOLORSIZE carry the size columns SIZE1..SIZE10.
 -- Statements the stand-in cannot run (OUTER/CROSS APPLY, dynamic SQL with FOR XML PATH):

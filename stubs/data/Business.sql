@@ -1,6 +1,6 @@
 -- Builds the sample source database of Business for the SQL Server stand-in (stubs/SqlServer):
 -- `sqlite3 Business.db < Business.sql`. It holds every table and column read by the Business
--- statements of the project (entities and pre-checks in 001 .../Connectivity/Business and
+-- statements of the project (entities and pre-checks in seDataTransfer/.../Connectivity/Business and
 -- sedfSalesDocSeries.cs, the database and version check of sedfBusinessTransferF), empty where the
 -- sample needs no rows. Columns carry SQL Server type names; DATETIME columns hold
 -- 'YYYY-MM-DD HH:MM:SS'. sedfItemEntries also calls the database function

@@ -1,6 +1,6 @@
-// Stands in for namespaces of the Poseidon framework and the Hercules ERP that the engine (001)
-// imports but takes nothing from (C# needs each imported namespace to exist), and for the types
-// that its using-aliases name without using them.
+// Stands in for namespaces of the Poseidon framework and the Hercules ERP that the engine
+// (seDataTransfer) imports but takes nothing from (C# needs each imported namespace to exist), and
+// for the types that its using-aliases name without using them.
 namespace Hercules.Base.Framework { internal static class Marker { } }
 namespace Hercules.Base.Localization { internal static class Marker { } }
 namespace Hercules.Libs.Base.AppHost { internal static class Marker { } }

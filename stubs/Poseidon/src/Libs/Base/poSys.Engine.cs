@@ -1,5 +1,5 @@
 // Stands in for Poseidon's poSys (the framework's static helpers): the null tests, conversions,
-// GUIDs, directories and threading that the engine (001) calls.
+// GUIDs, directories and threading that the engine (seDataTransfer) calls.
 using System;
 using System.Globalization;
 using System.IO;
