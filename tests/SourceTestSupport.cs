@@ -71,6 +71,17 @@ namespace seDataTransfer.Tests
 			return setup;
 		}
 
+		/// <summary>Runs a statement on a sample database of the SQL Server stand-in.</summary>
+		public void Source(string database, string sql)
+		{
+			using (var connection = new System.Data.SqlClient.SqlConnection("Data Source=127.0.0.1," + Port + ";Initial Catalog=" + database + ";User ID=sa;Password=sa"))
+			{
+				connection.Open();
+				using (var command = new System.Data.SqlClient.SqlCommand(sql, connection))
+					command.ExecuteNonQuery();
+			}
+		}
+
 		/// <summary>The registered entities (or pre-checks) of a system, each created on the setup, by class name.</summary>
 		public Dictionary<string, sedfEntityBase> Entities<TAttr>(sedfSystemSetup setup) where TAttr : poRegisterSchemaItemAttribute
 		{

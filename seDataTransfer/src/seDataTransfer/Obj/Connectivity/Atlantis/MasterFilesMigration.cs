@@ -196,11 +196,11 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
                 ,mat.isactivecrm
                 ,case mat.allowtrade when 1 then 1 else 0 end HEBLOCKSALES
                 ,case mat.allowtrade when 2 then 1 else 0 end HEBLOCKPURCHASES
-                ,replace('['+case when mat.surid1 is null then '' else cast(coalesce(mat.surid1,'') as varchar(15)) end+
-                     case when mat.surid2 is null then '' else cast(coalesce(mat.surid2,'') as varchar(15)) end+
-	                 case when mat.surid3 is null then '' else cast(coalesce(mat.surid3,'') as varchar(15)) end+
-	                 case when mat.surid4 is null then '' else cast(coalesce(mat.surid4,'') as varchar(15)) end+
-	                 case when mat.surid5 is null then '' else cast(coalesce(mat.surid5,'') as varchar(15)) end+']','[]','') surchargegroupcodes
+                ,replace(replace('['+case when mat.surid1 is null then '' else cast(coalesce(mat.surid1,'') as varchar(15))+',' end+
+                     case when mat.surid2 is null then '' else cast(coalesce(mat.surid2,'') as varchar(15))+',' end+
+	                 case when mat.surid3 is null then '' else cast(coalesce(mat.surid3,'') as varchar(15))+',' end+
+	                 case when mat.surid4 is null then '' else cast(coalesce(mat.surid4,'') as varchar(15))+',' end+
+	                 case when mat.surid5 is null then '' else cast(coalesce(mat.surid5,'') as varchar(15))+',' end+']',',]',']'),'[]','') surchargegroupcodes
                 ,replace('['+coalesce(surc1.descr,'')+coalesce(surc2.descr,'')+coalesce(surc3.descr,'')+coalesce(surc4.descr,'')+coalesce(surc5.descr,'')+']','[]','') surchargegroupnames
 
                   from material mat 

@@ -14,10 +14,9 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
 
         protected override string GetStatement()
         {
-            // Only surcharges used in expensesanalysis for the same company are taken. The efkmode
-            // labels for 1 and 2 are reversed between the two branches, so a given efkmode gets a
-            // different description depending on hetype. Calcmode 2 and 6 share the same label,
-            // and an unknown mode gives an empty string rather than NULL.
+            // Only surcharges used in expensesanalysis for the same company are taken. Both
+            // branches label efkmode 1 and 2 alike. Calcmode 2 and 6 share the same label, and an
+            // unknown mode gives an empty string rather than NULL.
             return $@"select 
                  0 as hetype
                 ,codeid hecode
@@ -61,8 +60,8 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
                  end hecalcmethodName
                 ,efkmode
                 ,case efkmode 
-                  when 2 then 'Ειδικός Φόρος Κατανάλωσης'
-                  when 1 then 'Τέλος Ανακύκλωσης'
+                  when 1 then 'Ειδικός Φόρος Κατανάλωσης'
+                  when 2 then 'Τέλος Ανακύκλωσης'
                   else ''
                 end efkmodedescr
                   from spsurcharges 

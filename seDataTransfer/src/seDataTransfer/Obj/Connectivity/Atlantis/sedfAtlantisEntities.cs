@@ -145,14 +145,14 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
         protected override String GetStatement()
         {
             // The code and name are built by joining up to five surcharge ids and descriptions
-            // inside brackets, with no separator; for example surid1 = 3 and surid2 = 12 give
-            // "[312]", which is the same code that surid1 = 31 and surid2 = 2 produce.
+            // inside brackets, the ids separated by commas as in sedfItems' surchargegroupcodes;
+            // for example surid1 = 3 and surid2 = 12 give "[3,12]".
             return @"select distinct
-                 '['+case when m1.surid1 is null then '' else cast(coalesce(m1.surid1,'') as varchar(15)) end+
-                     case when m1.surid2 is null then '' else cast(coalesce(m1.surid2,'') as varchar(15)) end+
-	                 case when m1.surid3 is null then '' else cast(coalesce(m1.surid3,'') as varchar(15)) end+
-	                 case when m1.surid4 is null then '' else cast(coalesce(m1.surid4,'') as varchar(15)) end+
-	                 case when m1.surid5 is null then '' else cast(coalesce(m1.surid5,'') as varchar(15)) end+']' hecode
+                 replace('['+case when m1.surid1 is null then '' else cast(coalesce(m1.surid1,'') as varchar(15))+',' end+
+                     case when m1.surid2 is null then '' else cast(coalesce(m1.surid2,'') as varchar(15))+',' end+
+	                 case when m1.surid3 is null then '' else cast(coalesce(m1.surid3,'') as varchar(15))+',' end+
+	                 case when m1.surid4 is null then '' else cast(coalesce(m1.surid4,'') as varchar(15))+',' end+
+	                 case when m1.surid5 is null then '' else cast(coalesce(m1.surid5,'') as varchar(15))+',' end+']',',]',']') hecode
                 ,'['+coalesce(cha1.descr,'')+coalesce(cha2.descr,'')+coalesce(cha3.descr,'')+coalesce(cha4.descr,'')+coalesce(cha5.descr,'')+']' hename
                 from material m1 
                 left join spsurcharges cha1 on cha1.codeid=m1.surid1 and cha1.comid =m1.comid and m1.surid1 is not null

@@ -15,8 +15,8 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
         protected override string GetStatement()
         {
             // Charges series come from domain types 1 and 3 and are kept only if a trade with
-            // source 3 or 4, approved within the date range, has a line whose varcomtrade changes
-            // debit or credit. Reads use nolock, so rows being written at the same time may be
+            // source 3 or 4, dated within the date range (as the income and expense entries read
+            // them), has a line whose varcomtrade changes debit or credit. Reads use nolock, so rows being written at the same time may be
             // seen half-done.
             return @"select 
                  dos.codeid
@@ -38,7 +38,7 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
                   fin.source  in (3,4) and 
                   comtr.groupvalue in (0,2) and 
                   (comtr.debitupd <> 0 or comtr.creditupd <> 0 ) and
-                  (fin.approvaldate >= @dateFrom and fin.approvaldate <= @dateTo  ))";
+                  (fin.ftrdate >= @dateFrom and fin.ftrdate <= @dateTo  ))";
         }
 
         public sedfChargesDocSeries() : base()

@@ -57,10 +57,10 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
 
         protected override string GetStatement()
         {
-            // Warehouse series of domain type 9 are kept only if a trade with source 7 dated in
-            // the range is approved, not cancelled and not cancelling another trade. The doc type
-            // join is a left join, so a series whose type is missing still appears with an empty
-            // type description.
+            // Warehouse series of domain type 9 are kept only if a trade with source 7 approved in
+            // the range (the trades sedfWarehouseTransactions reads) is not cancelled and not
+            // cancelling another trade. The doc type join is a left join, so a series whose type is
+            // missing still appears with an empty type description.
             return @"select 
                  dos.CODEID
                 ,dos.code HECODE
@@ -88,8 +88,8 @@ namespace seDataTransfer.Obj.Connectivity.Atlantis
                 where ftr.[source] = 7 and 
                 dsrid = dos.codeid and 
                 comid=dos.comid and 
-                (ftr.ftrdate >= @dateFrom and 
-                 ftr.ftrdate <= @dateTo and 
+                (ftr.approvaldate >= @dateFrom and 
+                 ftr.approvaldate <= @dateTo and 
                  ftr.approved = 1 and 
                  ftr.iscancelled = 0 and 
                  ftr. ftridcancelling is null  

@@ -15,8 +15,7 @@ namespace seDataTransfer.Obj.Connectivity.Control
             // UPWID is set, and otherwise a text for CREDITORCASH 1 or 2, which leaves other
             // values null. HEKEPYOSTATUS swaps values 3 and 4. HEDSZNCODE pads CPZ.ID to four
             // digits, so 12 gives 'ΜΠΕΛ-0012'. The TADALL join adds the trader's primary address
-            // and every TAD address. The PLL join can also multiply rows, so one customer may
-            // appear more than once. HEVTSTID prefers the SAF status when a matching SAF row
+            // and every TAD address. HEVTSTID prefers the SAF status when a matching SAF row
             // exists.
             return @"SELECT
 	CUA.ID AS HEMIGRKEY,
@@ -119,7 +118,6 @@ FROM
     LEFT JOIN EliteUser.SAF SAF ON TADALL.ID=CAST(SAF.TADID AS VARCHAR) AND CUA.ID=SAF.CUAID
     LEFT JOIN EliteUser.CAC CAC ON CUA.CACID = CAC.ID
     LEFT JOIN EliteUser.PLC PLC ON CUA.PLCID = PLC.ID
-	LEFT JOIN EliteUser.PLL PLL ON PLC.ID = PLL.PLCID  
 	LEFT JOIN EliteUser.UPW UPW ON CUA.UPWID = UPW.ID
 	LEFT JOIN EliteUser.STL STL ON CUA.STLID = STL.ID     
 WHERE 

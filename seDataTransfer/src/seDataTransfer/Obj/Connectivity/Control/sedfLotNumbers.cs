@@ -11,10 +11,8 @@ namespace seDataTransfer.Obj.Connectivity.Control
     public class sedfLotNumbers : sedfLotNumbersBase
     {
         /// <summary>
-        /// A lot is kept if it expires on or after the start of the state-3 fiscal year, or if it
-        /// has any LTR movement in that year. The subquery must return at most one BEGINDATE,
-        /// because a second state-3 year row for the company would make the comparison fail at run
-        /// time.
+        /// A lot is kept if it expires on or after the start of the last state-3 fiscal year, or
+        /// if it has any LTR movement in a state-3 year.
         /// </summary>
         protected override string GetStatement()
         {
@@ -32,7 +30,7 @@ namespace seDataTransfer.Obj.Connectivity.Control
                           "INNER JOIN EliteUser.INI INI ON LOT.INIID=INI.ID " +
                           "WHERE " +
                           "LOT.COMID=@COMPANYID AND " +
-                          "((EXPIRATIONDATE >= (SELECT BEGINDATE FROM  EliteUser.FYE FYE WHERE COMID=@COMPANYID AND FYE.STATE = 3 )) OR " +
+                          "((EXPIRATIONDATE >= (SELECT MAX(BEGINDATE) FROM  EliteUser.FYE FYE WHERE COMID=@COMPANYID AND FYE.STATE = 3 )) OR " +
                           "(EXISTS( " +
                           "SELECT LTR.LOTID " +
                           "FROM EliteUser.LTR LTR " +

@@ -11,9 +11,10 @@ namespace seDataTransfer.Obj.Connectivity.Control
 	{
 		protected override string GetStatement()
 		{
-			// Rows come only from RSE for the given company with MAYTRANSACT = 1. The other joins
-			// are LEFT, so an item with no unit, no FYE row in state 3 or no price row is still
-			// returned, with its price columns null or defaulted.
+			// Rows come only from RSE for the given company with MAYTRANSACT = 1. Prices are those
+			// of the last FYE in state 3. The other joins are LEFT, so an item with no unit, no FYE
+			// row in state 3 or no price row is still returned, with its price columns null or
+			// defaulted.
 			return "SELECT \r\n" +
 				   "  RSE.ID AS HEMIGRKEY\r\n" +
 				   " ,RSE.ABBREVIATION AS HECODE\r\n" +
@@ -59,7 +60,7 @@ namespace seDataTransfer.Obj.Connectivity.Control
 				   "	,( SELECT UDV.[NAME] FROM EliteUser.UDA UDA INNER JOIN EliteUser.UDV [UDV] ON UDA.ARRAYIDVAL = UDV.UDDID WHERE UDA.AAID=5 AND UDA.DEFTYPE=1 AND UDA.DOMAINTYPE=6 AND UDA.DOMAINID=RSE.ID ) AS HEUSERDEFARRAY05NAME\r\n" +
 				   " FROM EliteUser.RSE RSE\r\n" +
 				   " LEFT JOIN EliteUser.MEU MEU  ON RSE.MEUIDBASIC=MEU.ID\r\n" +
-				   " LEFT JOIN EliteUser.FYE FYE ON RSE.COMID=FYE.COMID AND FYE.STATE=3\r\n" +
+				   " LEFT JOIN EliteUser.FYE FYE ON RSE.COMID=FYE.COMID AND FYE.STATE=3 AND FYE.ID = (SELECT MAX(ID) FROM EliteUser.FYE LASTFYE WHERE LASTFYE.COMID=RSE.COMID AND LASTFYE.STATE=3)\r\n" +
 				   " LEFT JOIN EliteUser.[IIF] [IIF]  ON RSE.ID=IIF.ITEID AND FYE.ID=IIF.FYEID\r\n" +
 				   " LEFT JOIN EliteUser.ICV ICV ON RSE.ID=ICV.INIID AND FYE.ID=ICV.FYEID AND ICV.SCOID=0\r\n" +
 				   " WHERE \r\n" +

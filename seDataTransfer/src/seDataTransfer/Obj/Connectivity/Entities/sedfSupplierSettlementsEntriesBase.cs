@@ -62,8 +62,8 @@ namespace seDataTransfer.Obj.Connectivity.Entities
             Captions.Add("HEDOCENTRIESHEOFFICIALDATE", seCaptions.sOfficialDate);
             Captions.Add("HEDOCENTRIESHEOFFICIALDATETIME", seCaptions.sOfficialDateTime);
             Captions.Add("HEDOCENTRIESHECREATIONDATE", seCaptions.sCreationDate);
-            Captions.Add("HEFINANCIALENTRIESHECSTMID", seCaptions.sCustomerid);
-            Captions.Add("HEFINANCIALENTRIESHECSBRID", seCaptions.sCsbrID);
+            Captions.Add("HEFINANCIALENTRIESHESPLRID", seCaptions.sSupplierid);
+            Captions.Add("HEFINANCIALENTRIESHESPBRID", seCaptions.sSpbrID);
             Captions.Add("HEFINANCIALENTRIESHETRANSCURRID", seCaptions.sCurrencyID);
             Captions.Add("HEFINANCIALENTRIESHEEXRATEBOOK", seCaptions.sExRateBook);
             Captions.Add("HEFINANCIALENTRIESHEEXRATEENTITY", seCaptions.sExRateEntity);
