@@ -95,6 +95,7 @@ namespace seDataTransfer.Tests
 				{
 					Assert.True(wizard.PerformNext(), wizard.LastValidationError);
 					Field<BaseEdit>(form, "poDateFrom").EditValue = new DateTime(2026, 1, 1);
+					Field<BaseEdit>(form, "poDateImp").EditValue = new DateTime(2026, 6, 30);
 				}
 				Assert.True(wizard.PerformNext(), wizard.LastValidationError);
 				Assert.True(wizard.PerformNext());
@@ -104,31 +105,23 @@ namespace seDataTransfer.Tests
 				f.Dialogs.Messages.Clear();
 				form = f.OpenWizard(system);
 				wizard = Field<WizardControl>(form, "poWizardControl1");
-				if (system == "Business")
-				{
-					// One source company: the process is offered for resume and reopens on its step with
-					// its connection, and goes on from there to Finish.
-					Assert.Equal("? " + Text("sProccessFoundCaption") + ": " + string.Format(Text("sProccessFoundText"), "Company", "30/06/2026"), f.Dialogs.Messages.First());
-					Assert.Equal("poCommonDtPage", wizard.SelectedPage.Name);
-					Assert.Equal(f.Server, Field<BaseEdit>(form, "poTxtServerName").EditValue);
-					Assert.Equal("sa", Field<BaseEdit>(form, "poTxtUserName").EditValue);
-					Assert.Equal(system, Field<BaseEdit>(form, "poCmbDb").EditValue);
-					var common = (List<sedfArrayProperties>)((BindingSource)((poBaseF)form).BindingSources["bsCommonEntities"]).DataSource;
-					Assert.Equal(4, common.Single(e => e.TableName == "SEDFCOUNTRIES").RowCount);
-					f.ErpLookUps();
-					f.RunToEnd(form);
-					Assert.Equal(1L, f.Rows("SEDFPROCESSES WHERE HECOMPLETED = 1"));
-				}
-				else
-				{
-					// Sources of several companies (the process keeps the source company): no company is
-					// chosen when the wizard opens, so the unfinished process is neither offered nor taken
-					// for a completed one: the wizard opens empty on its first page.
-					Assert.Empty(f.Dialogs.Messages);
-					Assert.Equal("poWelcomePage", wizard.SelectedPage.Name);
-					Assert.Null(Field<BaseEdit>(form, "poTxtServerName").EditValue);
-					Assert.Empty(Field<ImageComboBoxEdit>(form, "poImageComboBoxCompanies").Properties.Items);
-				}
+				// The process is offered for resume (Atlantis with its range) and reopens on its step with
+				// its connection and, where the source has several companies, its company; it goes on from
+				// there to Finish.
+				Assert.Equal("? " + Text("sProccessFoundCaption") + ": " + (system == "Business"
+					? string.Format(Text("sProccessFoundText"), "Company", "30/06/2026")
+					: string.Format(Text("sProccessFoundAtlantisText"), "Company", "01/01/2026", "30/06/2026")), f.Dialogs.Messages.First());
+				Assert.Equal("poCommonDtPage", wizard.SelectedPage.Name);
+				Assert.Equal(f.Server, Field<BaseEdit>(form, "poTxtServerName").EditValue);
+				Assert.Equal("sa", Field<BaseEdit>(form, "poTxtUserName").EditValue);
+				Assert.Equal(system, Field<BaseEdit>(form, "poCmbDb").EditValue);
+				if (system == "Atlantis")
+					Assert.Equal("1", Field<BaseEdit>(form, "poImageComboBoxCompanies").EditValue?.ToString());
+				var common = (List<sedfArrayProperties>)((BindingSource)((poBaseF)form).BindingSources["bsCommonEntities"]).DataSource;
+				Assert.Equal(4, common.Single(e => e.TableName == "SEDFCOUNTRIES").RowCount);
+				f.ErpLookUps();
+				f.RunToEnd(form);
+				Assert.Equal(1L, f.Rows("SEDFPROCESSES WHERE HECOMPLETED = 1"));
 				form.Close();
 			}
 			finally

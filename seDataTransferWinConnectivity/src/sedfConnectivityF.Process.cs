@@ -45,11 +45,10 @@ public partial class sedfConnectivityF : poBaseF
             .CallObjectProxyMethod<DataSet>("Hercules", "sedfDataTransfer", "sGetSedfProcesses").Tables[0];
         if (heSys.Count(dt) > 0)
         {
-            // An unfinished run matches only when both the current company and the selected external
-            // company agree.
+            // An unfinished run of the current company is taken, whatever its external company: no
+            // company is chosen yet when the wizard opens, and a resumed run restores its own.
             var dr = dt.AsEnumerable().Where(x
                     => string.Equals(x.Field<string>("HECOMPID"), AppContext.GetService<heSystemParams>().CurrentCompanyID) &&
-                       string.Equals(x.Field<string>("HEEXTCOMPID"), ExtCompanyID) &&
                        x.Field<short>("HECOMPLETED") != 1).
                 FirstOrDefault();
             if (dr != null)
