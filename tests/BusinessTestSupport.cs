@@ -92,15 +92,7 @@ namespace seDataTransfer.Tests
 		}
 
 		/// <summary>Runs a statement on a sample database through the stand-in (as the source's own program would change it).</summary>
-		public void Source(string database, string sql)
-		{
-			using (var connection = new System.Data.SqlClient.SqlConnection("Data Source=" + Server + ";Initial Catalog=" + database + ";User ID=sa;Password=sa"))
-			{
-				connection.Open();
-				using (var command = new System.Data.SqlClient.SqlCommand(sql, connection))
-					command.ExecuteNonQuery();
-			}
-		}
+		public void Source(string database, string sql) => Sources.Source(database, sql);
 
 		/// <summary>The rows of a staging (or ERP) table of the host database.</summary>
 		public long Rows(string table) => Long("SELECT COUNT(*) FROM " + table);
